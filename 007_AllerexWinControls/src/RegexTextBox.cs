@@ -436,7 +436,8 @@ namespace Allerex.WinControls
             /// <summary>
             /// 两种都有
             /// </summary>
-            Both = 2
+            Both = 2,
+            None = 3
         }
 
         /// <summary>
@@ -451,7 +452,8 @@ namespace Allerex.WinControls
             /// <summary>
             /// 获得焦点
             /// </summary>
-            True = 1
+            True = 1,
+            No = False
         }
 
 
