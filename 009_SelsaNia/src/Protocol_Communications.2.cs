@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using Allerex.Common.Message;
 using System.Text;
+using TelvoTor;
 
 namespace SelsaNia
 {
