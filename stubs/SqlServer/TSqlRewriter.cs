@@ -1,0 +1,85 @@
+// Stands in for SQL Server's SqlClient provider (its T-SQL text), handing the work on to MariaDB.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+namespace Allerex.Stubs.SqlServer
+{
+    /// <summary>
+    /// Rewrites a T-SQL text command into MariaDB's dialect, only where the two differ for what the
+    /// program's own SQL uses. String literals are set aside first, so no rewrite touches their text.
+    /// </summary>
+    internal static class TSqlRewriter
+    {
+        private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
+
+        private static readonly Regex Literal = new Regex(@"'(?:[^']|'')*'");
+        private static readonly Regex Placeholder = new Regex(@"^\x01(\d+)\x01$");
+
+        // [name] -> `name`
+        private static readonly Regex Bracketed = new Regex(@"\[([^\]]+)\]");
+
+        // projectid=5order by -> projectid=5 order by
+        private static readonly Regex GluedNumber = new Regex(@"(?<![\w.@])(\d+)(order|and|or)\b", Options);
+
+        // set online='True' -> set online=1 (C# bools formatted into bit columns)
+        private static readonly Regex BoolLiteral = new Regex(@"=\s*\x01(\d+)\x01");
+
+        // substring(title,0,10) -> substring(title,1,9): T-SQL counts the characters before position 1
+        private static readonly Regex SubstringFromZero = new Regex(@"\bsubstring\s*\(\s*([^,()]+?)\s*,\s*0\s*,\s*(\d+)\s*\)", Options);
+
+        // a + 'text' -> CONCAT(a, 'text'); an operand is a literal, a name or a call with one level of nesting
+        private const string Operand = @"\x01\d+\x01|[\w.@]+(?:\s*\((?:[^()]|\([^()]*\))*\))?";
+        private static readonly Regex Joined = new Regex(@"(?<op>" + Operand + @")(?:\s*\+\s*(?<op>" + Operand + @"))+");
+
+        // statements run together: a new one starts at ; or at INSERT/UPDATE/DELETE
+        private static readonly Regex StatementStart = new Regex(@";|(?=\b(?:insert|update|delete)\b)", Options);
+
+        private static readonly Regex DeleteWithoutFrom = new Regex(@"^\s*delete\s+(?!from\b)", Options);
+        private static readonly Regex Top = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", Options);
+        private static readonly Regex TableFunction = new Regex(@"^\s*select\s+\*\s*from\s+(fn_\w+\s*\(.*\))\s*$", Options | RegexOptions.Singleline);
+
+        public static string Rewrite(string sql)
+        {
+            if (string.IsNullOrEmpty(sql))
+                return sql;
+            List<string> literals = new List<string>();
+            string code = Literal.Replace(sql, m =>
+            {
+                literals.Add(m.Value);
+                return "\x01" + (literals.Count - 1) + "\x01";
+            });
+
+            code = Bracketed.Replace(code, "`$1`");
+            code = GluedNumber.Replace(code, "$1 $2");
+            code = BoolLiteral.Replace(code, m =>
+            {
+                string literal = literals[int.Parse(m.Groups[1].Value)];
+                return literal == "'True'" ? "=1" : literal == "'False'" ? "=0" : m.Value;
+            });
+            code = SubstringFromZero.Replace(code, m => "substring(" + m.Groups[1].Value + ",1," + (int.Parse(m.Groups[2].Value) - 1) + ")");
+            code = Joined.Replace(code, m =>
+            {
+                List<string> operands = m.Groups["op"].Captures.Cast<Capture>().Select(c => c.Value).ToList();
+                return operands.Any(o => Placeholder.IsMatch(o)) ? "CONCAT(" + string.Join(", ", operands) + ")" : m.Value;
+            });
+
+            IEnumerable<string> statements = StatementStart.Split(code)
+                .Where(s => s.Trim().Length > 0)
+                .Select(RewriteStatement);
+            code = string.Join(";\n", statements);
+
+            return Regex.Replace(code, @"\x01(\d+)\x01", m => literals[int.Parse(m.Groups[1].Value)]);
+        }
+
+        private static string RewriteStatement(string statement)
+        {
+            statement = DeleteWithoutFrom.Replace(statement, "DELETE FROM ");
+            statement = TableFunction.Replace(statement, "CALL $1");
+            Match top = Top.Match(statement);
+            if (top.Success)
+                statement = Top.Replace(statement, "$1") + " LIMIT " + top.Groups[2].Value;
+            return statement;
+        }
+    }
+}
