@@ -69,7 +69,8 @@ namespace Allerex.Stubs.SqlServer
                 .Select(RewriteStatement);
             code = string.Join(";\n", statements);
 
-            return Regex.Replace(code, @"\x01(\d+)\x01", m => literals[int.Parse(m.Groups[1].Value)]);
+            // a backslash is plain text in T-SQL but an escape in MariaDB: double it
+            return Regex.Replace(code, @"\x01(\d+)\x01", m => literals[int.Parse(m.Groups[1].Value)].Replace(@"\", @"\\"));
         }
 
         private static string RewriteStatement(string statement)
