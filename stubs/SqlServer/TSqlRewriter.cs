@@ -16,27 +16,33 @@ namespace Allerex.Stubs.SqlServer
         private static readonly Regex Literal = new Regex(@"'(?:[^']|'')*'");
         private static readonly Regex Placeholder = new Regex(@"^\x01(\d+)\x01$");
 
-        // [name] -> `name`
+        // [name] -> `name` (DAL/sys_area.cs:64, DAL/sys_base.cs:95, DAL/f/f_contactman.cs:23, SysOp/OtherOptionsList.cs:172)
         private static readonly Regex Bracketed = new Regex(@"\[([^\]]+)\]");
 
-        // projectid=5order by -> projectid=5 order by
-        private static readonly Regex GluedNumber = new Regex(@"(?<![\w.@])(\d+)(order|and|or)\b", Options);
+        // projectid=5order by -> projectid=5 order by (BLL/f_followstage.cs:54, BLL/f_stage.cs:165)
+        private static readonly Regex GluedNumber = new Regex(@"(?<![\w.@])(\d+)(order)\b", Options);
 
-        // set online='True' -> set online=1 (C# bools formatted into bit columns)
+        // set online='True' -> set online=1: C# bools formatted into bit columns (DAL/u_users.cs:175, DAL/u_msgaccount.cs:78, DAL/o_task.cs:101)
         private static readonly Regex BoolLiteral = new Regex(@"=\s*\x01(\d+)\x01");
 
-        // substring(title,0,10) -> substring(title,1,9): T-SQL counts the characters before position 1
+        // substring(title,0,10) -> substring(title,1,9): T-SQL counts the characters before position 1 (DAL/u_notice.cs:92)
         private static readonly Regex SubstringFromZero = new Regex(@"\bsubstring\s*\(\s*([^,()]+?)\s*,\s*0\s*,\s*(\d+)\s*\)", Options);
 
-        // a + 'text' -> CONCAT(a, 'text'); an operand is a literal, a name or a call with one level of nesting
+        // a + 'text' -> CONCAT(a, 'text') (DAL/u_notice.cs:92); an operand is a literal, a name or a call with one level of nesting
         private const string Operand = @"\x01\d+\x01|[\w.@]+(?:\s*\((?:[^()]|\([^()]*\))*\))?";
         private static readonly Regex Joined = new Regex(@"(?<op>" + Operand + @")(?:\s*\+\s*(?<op>" + Operand + @"))+");
 
-        // statements run together: a new one starts at ; or at INSERT/UPDATE/DELETE
+        // statements run together: a new one starts at ; or at INSERT/UPDATE/DELETE (DAL/f/f_contactman.cs:34-40)
         private static readonly Regex StatementStart = new Regex(@";|(?=\b(?:insert|update|delete)\b)", Options);
 
+        // delete t where ... -> DELETE FROM t where ... (DAL/f/f_contactman.cs:49, DAL/sys/sys_custsort.cs:84)
         private static readonly Regex DeleteWithoutFrom = new Regex(@"^\s*delete\s+(?!from\b)", Options);
-        private static readonly Regex Top = new Regex(@"^(\s*select\s+(?:distinct\s+)?)top\s+(\d+)\s+", Options);
+
+        // select top n ... -> select ... LIMIT n (DAL/sys_base.cs:77,95, DAL/u_notice.cs:92)
+        private static readonly Regex Top = new Regex(@"^(\s*select\s+)top\s+(\d+)\s+", Options);
+
+        // select * from fn_x(...) -> CALL fn_x(...): a table-valued function is a procedure that selects its rows
+        // (DAL/u_department.cs:23, DAL/common/GetUsersByDepartmentID.cs:25)
         private static readonly Regex TableFunction = new Regex(@"^\s*select\s+\*\s*from\s+(fn_\w+\s*\(.*\))\s*$", Options | RegexOptions.Singleline);
 
         public static string Rewrite(string sql)
@@ -69,7 +75,7 @@ namespace Allerex.Stubs.SqlServer
                 .Select(RewriteStatement);
             code = string.Join(";\n", statements);
 
-            // a backslash is plain text in T-SQL but an escape in MariaDB: double it
+            // a backslash is plain text in T-SQL but an escape in MariaDB: double it (user text spliced into literals)
             return Regex.Replace(code, @"\x01(\d+)\x01", m => literals[int.Parse(m.Groups[1].Value)].Replace(@"\", @"\\"));
         }
 
