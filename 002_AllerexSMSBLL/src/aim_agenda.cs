@@ -129,11 +129,11 @@ namespace Allerex.SMS.BLL
                     // aimcolor must be "R,G,B", e.g. "255,128,0" gives orange; fewer than three
                     // parts throws IndexOutOfRange.
                     string[] colorStr = ds.Rows[n]["aimcolor"].ToString().Split(',');
-                    model.R = int.Parse(colorStr[0]);
-                    model.G = int.Parse(colorStr[1]);
-                    model.B = int.Parse(colorStr[2]);
+                    model.Red = int.Parse(colorStr[0]);
+                    model.Green = int.Parse(colorStr[1]);
+                    model.Blue = int.Parse(colorStr[2]);
                     // Each part must lie between 0 and 255, or FromArgb throws ArgumentException.
-                    model.patternColor = System.Drawing.Color.FromArgb(model.R, model.G, model.B);
+                    model.patternColor = System.Drawing.Color.FromArgb(model.Red, model.Green, model.Blue);
                     // The title becomes the item's text, and contents is kept separately.
                     model.Text = ds.Rows[n]["title"].ToString();
                     modelList.Add(model);

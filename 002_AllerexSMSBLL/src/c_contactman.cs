@@ -46,7 +46,7 @@ namespace Allerex.SMS.BLL
         /// <summary>
         /// 获取客户联系人集合
         /// </summary>
-        public Dictionary<int, o_comdetails> GetDicList(string strWhere, int ComType)
+        public Dictionary<int, Model.o_comdetails> GetDicList(string strWhere, int ComType)
         {
             // Unlike the task mapping, a null table from the data layer is passed back to the
             // caller as null, and an empty table gives an empty dictionary.
@@ -54,13 +54,13 @@ namespace Allerex.SMS.BLL
             if (ds == null) return null;
             else
             {
-                Dictionary<int, o_comdetails> modelList = new Dictionary<int, o_comdetails>();
+                Dictionary<int, Model.o_comdetails> modelList = new Dictionary<int, Model.o_comdetails>();
                 int rowsCount = ds.Rows.Count;
                 if (rowsCount > 0)
                 {
                     for (int i = 0; i < rowsCount; i++)
                     {
-                        o_comdetails model = new o_comdetails();
+                        Model.o_comdetails model = new Model.o_comdetails();
                         Model.c_contactman c_model = new Model.c_contactman();
                         // A blank contactid leaves contactId at its default, and the dictionary
                         // key below is taken from that value.

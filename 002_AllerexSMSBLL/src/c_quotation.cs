@@ -116,10 +116,10 @@ namespace Allerex.SMS.BLL
                     // When the cell is empty after trimming, objectype is left as its default;
                     // otherwise the trimmed text is parsed.
                     if(dt.Rows[n]["objectype"].ToString().Trim()!="")
-                    model.objectype = new  int ?(int.Parse(dt.Rows[n]["objectype"].ToString().Trim()));
+                    model.objectype = int.Parse(dt.Rows[n]["objectype"].ToString().Trim());
                     // checkstate is parsed from trimmed text, so surrounding spaces are accepted.
                     if(dt.Rows[n]["checkstate"].ToString()!="")
-                    model.checkstate = new int?(int.Parse(dt.Rows[n]["checkstate"].ToString().Trim()));
+                    model.checkstate = int.Parse(dt.Rows[n]["checkstate"].ToString().Trim());
 
 					modelList.Add(model);
 				}

@@ -48,7 +48,7 @@ namespace Allerex.SMS.BLL
         /// </summary>
         /// <param name="strWhere">条件</param>
         /// <returns></returns>
-        public List<c_contactman> GetModelList(string strWhere)
+        public List<Allerex.SMS.Model.c_contactman> GetModelList(string strWhere)
         {
             string sqlString = " custid,business,mobile,phone,fax,shortname,post,email,peoples,harvest,remark,myname,nickname,mandemand," +
         "mansolution,comanpytype,follower,visitdate,provincename,province,city,cityname,bizName,sourcetext,step,custname,sortext," +
@@ -57,14 +57,14 @@ namespace Allerex.SMS.BLL
         "otherphone,isremind, birthday,cm_sortid,contactid,setdate,followerid,follower,isupdate,isdelete,cm_sortText,userid,sortid," +
         "stepid,sourceid,bizid";
             DataTable ds = dal.DataSource(sqlString, "vw_customer", strWhere);
-            List<c_contactman> modelList = new List<c_contactman>();
+            List<Allerex.SMS.Model.c_contactman> modelList = new List<Allerex.SMS.Model.c_contactman>();
             int rowsCount = ds.Rows.Count;
             if (rowsCount > 0)
             {
-                c_contactman model;
+                Allerex.SMS.Model.c_contactman model;
                 for (int n = 0; n < rowsCount; n++)
                 {
-                    model = new c_contactman();
+                    model = new Allerex.SMS.Model.c_contactman();
                     if (!string.IsNullOrEmpty(ds.Rows[n]["custid"].ToString()))
                     {
                         model.custid = int.Parse(ds.Rows[n]["custid"].ToString());
@@ -248,7 +248,7 @@ namespace Allerex.SMS.BLL
         {
             return dalcust.OrderCustToCust(strids,followstate,state);
         }
-        public bool UpdateAssistState(c_contactman model)
+        public bool UpdateAssistState(Allerex.SMS.Model.c_contactman model)
         {
             return dalcust.UpdateAssistState(model);
         }
@@ -257,7 +257,7 @@ namespace Allerex.SMS.BLL
         /// </summary>
         /// <param name="strid">客户编号集合</param>
         /// <returns></returns>
-        public bool DistributeCust(string strid, c_contactman model)
+        public bool DistributeCust(string strid, Allerex.SMS.Model.c_contactman model)
         {
             return dalcust.DistributeCust(strid, model);
         }
@@ -279,17 +279,17 @@ namespace Allerex.SMS.BLL
         /// </summary>
         /// <param name="strWhere">查询条件</param>
         /// <returns></returns>
-        public List<c_contactman> GetCustListCallout(string strWhere)
+        public List<Allerex.SMS.Model.c_contactman> GetCustListCallout(string strWhere)
         {
             DataTable ds = dalcust.GetCustListCallout(strWhere);
-            List<c_contactman> modelList = new List<c_contactman>();
+            List<Allerex.SMS.Model.c_contactman> modelList = new List<Allerex.SMS.Model.c_contactman>();
             int rowsCount = ds.Rows.Count;
             if (rowsCount > 0)
             {
-                c_contactman model;
+                Allerex.SMS.Model.c_contactman model;
                 for (int n = 0; n < rowsCount; n++)
                 {
-                    model = new c_contactman();
+                    model = new Allerex.SMS.Model.c_contactman();
                     if (!string.IsNullOrEmpty(ds.Rows[n]["custid"].ToString()))
                     {
                         model.custid = int.Parse(ds.Rows[n]["custid"].ToString());

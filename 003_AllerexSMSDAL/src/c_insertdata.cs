@@ -11,7 +11,7 @@ namespace Allerex.SMS.DAL
     public class c_insertdata
     {
         //添加
-        public int Add(c_custdetail custdetail, c_contactman contactman)
+        public int Add(c_custdetail custdetail, Allerex.SMS.Model.c_contactman contactman)
         {
             int result = -1;
             int i;

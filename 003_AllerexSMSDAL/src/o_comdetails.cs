@@ -40,7 +40,7 @@ namespace Allerex.SMS.DAL
             parameters[6].Value = model.failreason;
             parameters[7].Value = model.taskid;
             parameters[8].Value = model.contents;
-            parameters[9].Value =model.num ;
+            parameters[9].Value =model.Number ;
             parameters[10].Value =model.account ;
             SQLHelper.RunProcedure("UP_o_comdetails_ADD", parameters, out result);
             return parameters[0].Value.ToString() == string.Empty ? -1 : (int)parameters[0].Value;
@@ -69,7 +69,7 @@ namespace Allerex.SMS.DAL
             parameters[5].Value = model.result;
             parameters[6].Value = model.failreason;
             parameters[7].Value = model.taskid;
-            parameters[8].Value = model.sec;
+            parameters[8].Value = model.Sequence;
             SQLHelper.RunProcedure("UP_o_comdetails_Update", parameters, out result);
             return parameters[0].Value.ToString() == string.Empty ? -1 : (int)parameters[0].Value;
         }
