@@ -79,7 +79,7 @@ namespace Allerex.SMS.Win.commonclass
         /// must not be null; paths that do not exist are skipped silently. The reget parameter is
         /// not used.
         /// </summary>
-        public bool SendEmailEx(u_mail model, string email, string subject, string data, string[] fileNames, bool reget, out string errorInfo)
+        public bool SendEmailEx(Allerex.SMS.Model.u_mail model, string email, string subject, string data, string[] fileNames, bool reget, out string errorInfo)
         {
             try
             {

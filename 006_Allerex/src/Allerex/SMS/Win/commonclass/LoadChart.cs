@@ -256,7 +256,7 @@ namespace Allerex.SMS.Win.commonclass
             myPane.XAxis.Type = AxisType.Text;
             myPane.XAxis.Scale.TextLabels = array;
             myPane.XAxis.Scale.FontSpec.Size = 10;
-            myPane.BarSettings.Type = ZedGraph.BarType.ClusterHiLow;
+            myPane.BarSettings.Type = ZedGraph.BarType.Cluster;
             myPane.Chart.Fill = new ZedGraph.Fill(Color.White, Color.FromArgb(255, 255, 166), 45.0F);
             //重新计算各个轴的变化范围
             zedGraphControl1.AxisChange();

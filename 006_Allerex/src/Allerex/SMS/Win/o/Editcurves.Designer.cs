@@ -15,7 +15,7 @@ namespace Allerex.SMS.Win.o {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Editcurves));
             this.txtremark = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.label5 = new System.Windows.Forms.Label();
-            this.lbltimer1 = new Allerex.SMS.Win.mycontrol.lbltimer();
+            this.lbltimer1 = new SelsaNia.lbltimer();
             this.btnok = new DevComponents.DotNetBar.ButtonItem();
             this.label2 = new System.Windows.Forms.Label();
             this.btnsave = new DevComponents.DotNetBar.ButtonItem();
@@ -59,7 +59,7 @@ namespace Allerex.SMS.Win.o {
             // lbltimer1
             // 
             this.lbltimer1.BackColor = System.Drawing.Color.Transparent;
-            this.lbltimer1.ColorType = Allerex.SMS.Win.mycontrol.lbltimer.colorType.custom;
+            this.lbltimer1.ColorType = SelsaNia.lbltimer.colorType.custom;
             this.lbltimer1.content = null;
             this.lbltimer1.lblcolor = System.Drawing.Color.Black;
             this.lbltimer1.Location = new System.Drawing.Point(254, 2);
@@ -297,7 +297,7 @@ namespace Allerex.SMS.Win.o {
 
         private DevComponents.DotNetBar.Controls.TextBoxX txtremark;
         private System.Windows.Forms.Label label5;
-        private Allerex.SMS.Win.mycontrol.lbltimer lbltimer1;
+        private SelsaNia.lbltimer lbltimer1;
         private DevComponents.DotNetBar.ButtonItem btnok;
         private System.Windows.Forms.Label label2;
         private DevComponents.DotNetBar.ButtonItem btnsave;
