@@ -180,7 +180,7 @@ namespace Allerex.SMS.DAL{
 		public bool Exists(string username)
 		{
 			DataTable dt=SQLHelper.QueryTable("select userid from u_users where userName='"+(username??string.Empty).Replace("'","''")+"'");
-			if(dt!=null&&dt.Rows.Count!=0&&dt.Rows.Count!=1)
+			if(dt!=null&&dt.Rows.Count!=0)
 			 return true;
 			else
 			return false;
