@@ -1,7 +1,7 @@
 // Stands in for the call-centre (CTI) server behind SelsaNia.Protocol_Communications (009). It logs in to the
 // message server as the client "CTI", receives the seat commands "C|code|ch|..." that every seat sends to all
-// clients, and answers each from the seat's registered socket's address with the reply and events that
-// Protocol_Communications parses, computed from the command's fields and the calls it keeps on its outer lines.
+// clients, and answers each, to the socket it came from (the seat's registered one), with the reply and events
+// that Protocol_Communications parses, computed from the command's fields and the calls it keeps on its lines.
 // Command(...) plays the telephone side: a lifted handset, an inbound call, the far end hanging up.
 using System;
 using System.Collections.Generic;
