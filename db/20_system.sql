@@ -190,3 +190,147 @@ INSERT INTO sys_city (code, name, provinceId) VALUES
 INSERT INTO sys_area (code, name, cityId) VALUES
  (110101, '东城区', 110100), (110105, '朝阳区', 110100), (330106, '西湖区', 330100),
  (440106, '天河区', 440100), (440305, '南山区', 440300);
+
+DELIMITER $$
+-- Adds an option to column columnid and returns the new row.
+CREATE PROCEDURE UP_sys_options_ADDByColID(columnid INT, optionText VARCHAR(50), tablename VARCHAR(30), tableid INT,
+  columnname VARCHAR(50), remark VARCHAR(50), orderbyid INT)
+BEGIN
+  INSERT INTO sys_options (sys_options.columnid, sys_options.optionText, sys_options.tablename, sys_options.tableid,
+    sys_options.columnname, sys_options.remark, sys_options.orderbyid)
+  VALUES (columnid, optionText, tablename, tableid, columnname, remark, IFNULL(orderbyid, 0));
+  SELECT o.optionID, o.tablename, o.tableid, o.columnname, o.columnid, o.optionText, o.remark, o.orderbyid, o.iswrite
+  FROM sys_options o WHERE o.optionID = LAST_INSERT_ID();
+END $$
+
+-- Adds an option at the end of field columnid's list; result is the new optionID, 0 when the text is already there.
+CREATE PROCEDURE UP_sys_options_ADDByFieldID(tableid INT, tablename VARCHAR(30), columnname VARCHAR(50),
+  remark VARCHAR(50), columnid INT, optionText VARCHAR(50), OUT result INT)
+BEGIN
+  IF EXISTS (SELECT 1 FROM sys_options o WHERE o.tableid = tableid AND o.columnid = columnid AND o.optionText = optionText) THEN
+    SET result = 0;
+  ELSE
+    INSERT INTO sys_options (sys_options.tableid, sys_options.tablename, sys_options.columnname, sys_options.remark,
+      sys_options.columnid, sys_options.optionText, sys_options.orderbyid)
+    SELECT tableid, tablename, columnname, remark, columnid, optionText, IFNULL(MAX(o.orderbyid), 0) + 1
+    FROM sys_options o WHERE o.tableid = tableid AND o.columnid = columnid;
+    SET result = LAST_INSERT_ID();
+  END IF;
+END $$
+
+-- Renames an option; result 0 when no such option or another option of the column has that text.
+CREATE PROCEDURE UP_sys_options_Update(columnid INT, optionID INT, optionText VARCHAR(50), OUT result BOOLEAN)
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM sys_options o WHERE o.optionID = optionID)
+     OR EXISTS (SELECT 1 FROM sys_options o WHERE o.columnid = columnid AND o.optionText = optionText
+                AND o.optionID <> optionID
+                AND o.tableid = (SELECT p.tableid FROM sys_options p WHERE p.optionID = optionID)) THEN
+    SET result = 0;
+  ELSE
+    UPDATE sys_options o SET o.optionText = optionText WHERE o.optionID = optionID;
+    SET result = 1;
+  END IF;
+END $$
+
+-- Deletes an option; result 0 for a fixed option (iswrite 0) or none.
+CREATE PROCEDURE UP_sys_options_delete(optionID INT, OUT result BOOLEAN)
+BEGIN
+  DELETE FROM sys_options WHERE sys_options.optionID = optionID AND sys_options.iswrite = 1;
+  SET result = ROW_COUNT() > 0;
+END $$
+
+-- strid: optionIDs in their new order ("12,10,11"); each gets its position.
+CREATE PROCEDURE UP_OrderByID_updateOption(strid VARCHAR(500))
+BEGIN
+  UPDATE sys_options o SET o.orderbyid = FIND_IN_SET(o.optionID, REPLACE(strid, ' ', ''))
+  WHERE FIND_IN_SET(o.optionID, REPLACE(strid, ' ', '')) > 0;
+END $$
+
+CREATE PROCEDURE UP_sys_field_ADD(OUT fieldID INT, tablename VARCHAR(50), tableid INT, columnName VARCHAR(50),
+  columnType INT, columnText VARCHAR(50), columnWidth INT, columnShow INT, valueType INT, isfield BOOLEAN,
+  orderbyid INT, remark VARCHAR(50))
+BEGIN
+  INSERT INTO sys_field_N (sys_field_N.tablename, sys_field_N.tableid, sys_field_N.columnName, sys_field_N.columnType,
+    sys_field_N.columnText, sys_field_N.columnWidth, sys_field_N.columnShow, sys_field_N.valueType, sys_field_N.isfield,
+    sys_field_N.orderbyid, sys_field_N.remark)
+  VALUES (tablename, tableid, columnName, columnType, columnText, columnWidth, columnShow, valueType, isfield,
+    orderbyid, remark);
+  SET fieldID = LAST_INSERT_ID();
+END $$
+
+CREATE PROCEDURE UP_sys_field_Update(fieldID INT, tablename VARCHAR(50), tableid INT, columnName VARCHAR(50),
+  columnType INT, columnText VARCHAR(50), columnWidth INT, columnShow INT, valueType INT, isfield BOOLEAN,
+  orderbyid INT, remark VARCHAR(50))
+BEGIN
+  UPDATE sys_field_N f SET f.tablename = tablename, f.tableid = tableid, f.columnName = columnName,
+    f.columnType = columnType, f.columnText = columnText, f.columnWidth = columnWidth, f.columnShow = columnShow,
+    f.valueType = valueType, f.isfield = isfield, f.orderbyid = orderbyid, f.remark = remark
+  WHERE f.fieldID = fieldID;
+END $$
+
+CREATE PROCEDURE UP_sys_field_Delete(fieldID INT)
+BEGIN
+  DELETE FROM sys_field_N WHERE sys_field_N.fieldID = fieldID;
+END $$
+
+CREATE PROCEDURE UP_sys_field_GetModel(fieldID INT)
+BEGIN
+  SELECT f.fieldID, f.tablename, f.tableid, f.columnName, f.columnType, f.columnText, f.columnWidth, f.columnShow,
+    f.valueType, f.isfield, f.orderbyid, f.remark
+  FROM sys_field_N f WHERE f.fieldID = fieldID;
+END $$
+
+-- strid: the fieldIDs of table tableID in their new order; each gets its position.
+CREATE PROCEDURE UP_OrderByID_update(strid VARCHAR(500), tableID VARCHAR(10))
+BEGIN
+  UPDATE sys_field_N f SET f.orderbyid = FIND_IN_SET(f.fieldID, REPLACE(strid, ' ', ''))
+  WHERE f.tableid = tableID AND FIND_IN_SET(f.fieldID, REPLACE(strid, ' ', '')) > 0;
+END $$
+
+CREATE PROCEDURE UP_sys_sort_ADD(OUT sortid INT, name VARCHAR(100), parentid INT, layer INT, type INT)
+BEGIN
+  INSERT INTO sys_sort (sys_sort.name, sys_sort.parentid, sys_sort.layer, sys_sort.type)
+  VALUES (name, IFNULL(parentid, 0), IFNULL(layer, 1), IFNULL(type, 0));
+  SET sortid = LAST_INSERT_ID();
+END $$
+
+CREATE PROCEDURE UP_sys_sort_Update(sortid INT, name VARCHAR(100), parentid INT, layer INT)
+BEGIN
+  UPDATE sys_sort s SET s.name = name, s.parentid = IFNULL(parentid, 0), s.layer = IFNULL(layer, 1)
+  WHERE s.sortid = sortid;
+END $$
+
+-- strid: sortids ("3,5"); deletes those sorts of that type and the sorts under them.
+CREATE PROCEDURE UP_sys_sort_Delete(strid VARCHAR(1000), Type INT)
+BEGIN
+  DECLARE ids VARCHAR(4000) DEFAULT REPLACE(strid, ' ', '');
+  DECLARE more VARCHAR(4000);
+  REPEAT
+    SELECT GROUP_CONCAT(s.sortid) INTO more FROM sys_sort s
+    WHERE s.type = Type AND FIND_IN_SET(s.parentid, ids) > 0 AND FIND_IN_SET(s.sortid, ids) = 0;
+    IF more IS NOT NULL THEN SET ids = CONCAT(ids, ',', more); END IF;
+  UNTIL more IS NULL END REPEAT;
+  DELETE FROM sys_sort WHERE sys_sort.type = Type AND FIND_IN_SET(sys_sort.sortid, ids) > 0;
+END $$
+
+CREATE PROCEDURE UP_sys_biz_ADD(OUT bizID INT, bizName VARCHAR(50), description LONGTEXT)
+BEGIN
+  INSERT INTO sys_biz (sys_biz.bizName, sys_biz.description) VALUES (bizName, description);
+  SET bizID = LAST_INSERT_ID();
+END $$
+
+CREATE PROCEDURE UP_sys_biz_Update(bizID INT, bizName VARCHAR(50), description LONGTEXT)
+BEGIN
+  UPDATE sys_biz b SET b.bizName = bizName, b.description = description WHERE b.bizID = bizID;
+END $$
+
+CREATE PROCEDURE UP_sys_biz_Delete(bizID INT)
+BEGIN
+  DELETE FROM sys_biz WHERE sys_biz.bizID = bizID;
+END $$
+
+CREATE PROCEDURE UP_sys_biz_GetModel(bizID INT)
+BEGIN
+  SELECT b.bizID, b.bizName, b.description FROM sys_biz b WHERE b.bizID = bizID;
+END $$
+DELIMITER ;
