@@ -147,7 +147,7 @@ namespace Allerex.SMS.DAL
             parameters[1].Value = projectid;
             parameters[2].Direction = ParameterDirection.Output;
             SQLHelper.RunQuery("UP_f_followstage_Delete", parameters);
-            return Convert.ToInt32(parameters[1].Value);
+            return Convert.ToInt32(parameters[2].Value);
         }
 
         /// <summary>
