@@ -2,7 +2,7 @@
 -- (c_service), the sales forecasts, and the shared approval setter UP_UpdateCheckState.
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
 -- Id lists ("3,7") are matched with FIND_IN_SET on the list without spaces.
--- Named here from other modules: c_custbase, c_custdetail, c_contactman, c_contact, sys_options, sys_province,
+-- Named here from other modules: c_custbase, c_custdetail, c_contactman, sys_options, sys_province,
 -- sys_city, sys_biz, u_users, u_department, f_project, f_endproject.
 
 CREATE TABLE c_intercust (
