@@ -23,7 +23,7 @@ mariadb-install-db --no-defaults --datadir="$dir/data" --user=root --auth-root-a
   --skip-test-db >"$dir/install.log" 2>&1
 mariadbd --no-defaults --datadir="$dir/data" --socket="$sock" --pid-file="$dir/mysqld.pid" --user=root \
   --bind-address=127.0.0.1 --port=3316 --lower-case-table-names=1 --character-set-server=utf8mb4 \
-  --collation-server=utf8mb4_general_ci --skip-log-bin --log-error="$dir/error.log" 2>>"$dir/error.log" &
+  --collation-server=utf8mb4_general_ci --skip-log-bin --tmpdir="$dir" --log-error="$dir/error.log" 2>>"$dir/error.log" &
 for _ in $(seq 150); do [ -S "$sock" ] && break; sleep 0.2; done
 [ -S "$sock" ] || { cat "$dir/error.log" >&2; exit 1; }
 sql() { mariadb --no-defaults -S "$sock" -uroot --default-character-set=utf8mb4 "$@"; }
