@@ -229,7 +229,7 @@ namespace Allerex.Common.DBHelper
         #region 分页
 
         /// <summary>
-        /// 分页查询：currentPage 从 0 开始，count 返回总记录数，order 为 true 时降序
+        /// 分页查询：currentPage 从 0 开始，count 返回总记录数，order 为 true 时升序（DPage：升序与否）
         /// </summary>
         public static DataTable ByPage(int currentPage, int pageSize, ref int count, string tableName, string key, string fields, string where, string orderBy, bool order)
         {
@@ -247,7 +247,7 @@ namespace Allerex.Common.DBHelper
         private static DataTable Page(string connectionString, int currentPage, int pageSize, ref int count, string tableName, string key, string fields, string where, string orderBy, bool order)
         {
             string filter = string.IsNullOrEmpty(where) || where.Trim() == "" ? "" : " WHERE " + where;
-            string sort = (string.IsNullOrEmpty(orderBy) ? key : orderBy) + (order ? " DESC" : " ASC");
+            string sort = (string.IsNullOrEmpty(orderBy) ? key : orderBy) + (order ? " ASC" : " DESC");
             StringBuilder sql = new StringBuilder();
             sql.Append("SELECT * FROM (SELECT " + fields + ", ROW_NUMBER() OVER (ORDER BY " + sort + ") AS RowNumber");
             sql.Append(" FROM " + tableName + filter + ") AS PageTable");

@@ -167,7 +167,7 @@ namespace Allerex.Tests.Users
             Assert.Equal(8, Convert.ToInt32(top.Rows[0]["rigthid"]));
 
             int count = 0;
-            DataTable page = new BLL.DPage().ByPage(1, 3, ref count, "sys_right", "rigthid", "rigthid,rightname", "parentid=0", "rigthid", false);
+            DataTable page = new BLL.DPage().ByPage(1, 3, ref count, "sys_right", "rigthid", "rigthid,rightname", "parentid=0", "rigthid", true);
             Assert.Equal(8, count);
             Assert.Equal(new[] { 4, 5, 6 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["rigthid"])));
         }
