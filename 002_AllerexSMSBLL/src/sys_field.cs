@@ -87,7 +87,7 @@ namespace Allerex.SMS.BLL
                     model.columnName = dt.Rows[i]["columnName"].ToString();
                     if (dt.Rows[i]["columnType"].ToString() != "")
                     {
-                        model.columnType = int.Parse(dt.Rows[i]["columnType"].ToString());
+                        model.columnType = dt.Rows[i]["columnType"].ToString() == "字典" ? 1 : 0;
                     }
                     model.columnText = dt.Rows[i]["columnText"].ToString();
                     if (dt.Rows[i]["columnWidth"].ToString() != "")

@@ -96,7 +96,7 @@ namespace Allerex.SMS.DAL
             parameters[1].Direction = ParameterDirection.Output;
 
             SQLHelper.RunQuery("UP_sys_options_delete", parameters);
-            if (parameters[1].Value.ToString().Trim() == "1") return true;
+            if (Convert.ToBoolean(parameters[1].Value)) return true;
             else return false;
         }
 
