@@ -264,13 +264,10 @@ namespace Allerex.SMS.SysOperation
             if (optionsDic[tableid].Select("columnid=" + columnid).Length == 0)
                 return null;
             //如果选择类型是文本
-            DataRow[] found = selectType == BindComBoBox.SelectType.Text
-                ? optionsDic[tableid].Select("columnid=" + columnid + " and optiontext='" + TextOrValue.Trim() + "'")
-                : optionsDic[tableid].Select("columnid=" + columnid + " and optionid=" + TextOrValue.Trim());
-            //不在列表里
-            if (found.Length == 0)
-                return null;
-            return found[0][selectType == BindComBoBox.SelectType.Text ? "optionid" : "optiontext"].ToString().Trim();
+            if (selectType == BindComBoBox.SelectType.Text)
+                return optionsDic[tableid].Select("columnid=" + columnid + " and optiontext='" + TextOrValue.Trim() + "'")[0]["optionid"].ToString().Trim();
+            else
+                return optionsDic[tableid].Select("columnid=" + columnid + " and optionid=" + TextOrValue.Trim())[0]["optiontext"].ToString().Trim();
         }
 
 

@@ -30,7 +30,11 @@ namespace Allerex.SMS.Win
                 return 1;
             }
 
-            // 启动缓存（005 的 GridHead、FieldList、OptionsList、OtherOptionsList）在这里加载
+            // 启动缓存：列表列头、自定义字段、选项、其它选项
+            SysOperation.GridHead.GetInstance();
+            SysOperation.FieldList.GetInstance(new BLL.sys_field().GetList("isfield=1"));
+            SysOperation.OptionsList.GetInstance(new BLL.sys_options().GetAllList().Tables[0]);
+            SysOperation.OtherOptionsList.GetInstance(new BLL.sys_sort().GetAllList().Tables[0], new BLL.sys_biz().GetAllList().Tables[0]);
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
