@@ -92,7 +92,7 @@ namespace Allerex.SMS.DAL
 		public DataTable GetList(string strWhere)
 		{
 		    exportData export =new exportData();
-            return export.DataSource("Id,taskid,description,userid,myname,starttime,endtime,tasktotal,successtotal,failtotal,notsendtotal,subject,contentlist,accessory,account", "o_task",strWhere);
+            return export.DataSource("Id,taskid,objectType,userid,myname,starttime,endtime,tasktotal,successtotal,failtotal,notsendtotal,subject,contentlist,accessory,account", "o_task",strWhere);
 		}
 		#endregion
 
