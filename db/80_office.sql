@@ -1,6 +1,7 @@
 -- Plans, office work, mail and customer care in MariaDB's dialect: goals and schedule items (aim_*), the office
 -- tables (o_* but o_curves), attachments, mail accounts, short messages, notices and the customer-care tables (c_care*).
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
+-- Named here from other modules: c_contact (UP_u_AddMailInfo), u_users (UP_u_message_ADD).
 
 CREATE TABLE aim_aim (
   aimid INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
