@@ -16,6 +16,13 @@ namespace Allerex.Tests.Users
     {
         static int sequence;
 
+        // Other modules' tests stand for users by small fixed ids (5, 7, 8) and own rows under them, which would
+        // keep a user made here from being deleted: the users made here are numbered above those.
+        static UsersTests()
+        {
+            SQLHelper.Execute("alter table u_users auto_increment = 1000");
+        }
+
         internal static string Unique(string prefix)
         {
             return prefix + (DateTime.Now.Ticks / 10000 % 10000000) + (++sequence);
