@@ -47,11 +47,8 @@ namespace DevComponents.DotNetBar
             set { Button.Image = value; }
         }
 
-        public int ImagePaddingHorizontal
-        {
-            get { return Button.Padding.Left; }
-            set { Button.Padding = new Padding(value, 0, value, 0); }
-        }
+        /// <summary>Kept only: the button is sized to its text and image (see Bar.OnLayout).</summary>
+        public int ImagePaddingHorizontal { get; set; }
 
         private eButtonStyle buttonStyle;
 
@@ -120,7 +117,9 @@ namespace DevComponents.DotNetBar
             {
                 ButtonItem button = item as ButtonItem;
                 if (button == null) continue;
-                button.Button.SetBounds(x, 0, button.Button.PreferredSize.Width, Height);
+                Button b = button.Button;
+                int width = TextRenderer.MeasureText(b.Text, b.Font).Width + 12;
+                b.SetBounds(x, 0, width + (b.Image == null ? 0 : b.Image.Width), Height);
                 x += button.Button.Width;
             }
         }
