@@ -648,7 +648,7 @@ END$$
 CREATE PROCEDURE UP_c_getCustidByContactID(contactid INT, OUT custid INT, OUT interid INT, OUT custname VARCHAR(200))
 BEGIN
   SELECT IFNULL(MIN(m.custid), 0) INTO custid FROM c_contactman m WHERE m.contactid = contactid;
-  SELECT IFNULL(MAX(i.interid), 0) INTO interid FROM c_intercust i WHERE i.custid = custid;
+  SELECT IFNULL(MAX(i.interid), 0) INTO interid FROM c_intercust i WHERE i.custid = custid AND custid > 0;
   SELECT IFNULL(MIN(b.custname), '') INTO custname FROM c_custbase b WHERE b.custid = custid;
 END$$
 

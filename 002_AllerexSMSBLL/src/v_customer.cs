@@ -315,7 +315,7 @@ namespace Allerex.SMS.BLL
                     model.imnumber = ds.Rows[n]["imnumber"].ToString();
                     model.department = ds.Rows[n]["department"].ToString();
                     model.otherphone = ds.Rows[n]["otherphone"].ToString();
-                    model.otherphone = ds.Rows[n]["sortText"].ToString();
+                    model.cm_sortext = ds.Rows[n]["sortText"].ToString();
                     model.industrys = ds.Rows[n]["industrys"].ToString();
                     modelList.Add(model);
                 }

@@ -76,7 +76,7 @@ namespace Allerex.SMS.DAL
         public DataTable GetList(string strWhere)
         {
             exportData common = new exportData();
-            return common.DataSource("offenid,userid,title,contents,ishare,sortid", "c_offenword", strWhere);
+            return common.DataSource("offenid,userid,title,contents,ishare,sortid,objectType", "c_offenword", strWhere);
         }
 
 		#endregion  Method
