@@ -59,6 +59,20 @@ namespace Allerex.Tests.Charts
         }
 
         [Fact]
+        public void Customers_by_step_list_every_step()
+        {
+            int user = NewId(), first = Option(410, "初次接触");
+            foreach (int step in new[] { first, Option(410, "成交"), first })
+            {
+                int contactid;
+                Assert.True(new B.v_customer().Add(new M.c_contactman { custname = "客户" + NewId(), userid = user,
+                    myname = "李四", stepid = step, name = "张三" }, out contactid) > 0);
+            }
+            Assert.Equal(new[] { "初次接触:2", "需求确认:0", "成交:1" },
+                Rows(new B.Chart.CustChart().CustStepData("userid=" + user)));
+        }
+
+        [Fact]
         public void Opportunities_by_step_list_every_step()
         {
             int user = NewId(), first = Option(452, "咨询");
