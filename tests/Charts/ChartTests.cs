@@ -39,10 +39,10 @@ namespace Allerex.Tests.Charts
                 myname = "李四", custname = "甲公司", sortid = sortid, statisfied = statisfied, title = "服务" });
         }
 
-        static int Order(int userid, decimal account)
+        static int Order(int userid, decimal account, string custname = "甲公司")
         {
             return new B.c_order().Add(new M.c_order { ordercode = "DD" + NewId(), custid = 1, userid = userid,
-                myname = "李四", custname = "甲公司", account = account, profit = 10m }, false);
+                myname = "李四", custname = custname, account = account, profit = 10m }, false);
         }
 
         [Fact]
@@ -124,13 +124,15 @@ namespace Allerex.Tests.Charts
         {
             int a = Tests.Users.UsersTests.NewUser(Tests.Users.UsersTests.Unique("图表"), 1, 1);
             int b = Tests.Users.UsersTests.NewUser(Tests.Users.UsersTests.Unique("图表"), 1, 1);
-            Order(a, 100m);
-            Order(a, 200.25m);
-            Order(b, 50m);
+            // Users added through the BLL may share ids that other tests give their rows: the customer tells ours.
+            string customer = "团队" + NewId();
+            Order(a, 100m, customer);
+            Order(a, 200.25m, customer);
+            Order(b, 50m, customer);
             string[] names = new[] { a, b }.Select(id => SQLHelper.GetSingle("select myname from u_users where userid=" + id)
                 .ToString()).ToArray();
             Assert.Equal(new[] { names[0] + ":300.25", names[1] + ":50" },
-                Rows(new B.Chart.TeamChart().TeamOrderMonthMoneyData("userid in (" + a + "," + b + ")")));
+                Rows(new B.Chart.TeamChart().TeamOrderMonthMoneyData("userid in (" + a + "," + b + ") and custname='" + customer + "'")));
         }
     }
 }
