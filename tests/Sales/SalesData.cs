@@ -12,8 +12,11 @@ namespace Allerex.Tests.Sales
     {
         static int last = 900000;
 
-        /// <summary>An id no other test uses (for users, customers, contacts and codes).</summary>
-        public static int NewId() => Interlocked.Increment(ref last);
+        /// <summary>
+        /// An id no other test uses (for users, customers, contacts and codes). A row written with it moves the
+        /// table's own numbering past it, so the ids are spaced apart: the rows numbered after one never reach the next.
+        /// </summary>
+        public static int NewId() => Interlocked.Add(ref last, 1000);
 
         public static void Sql(string sql) => Assert.True(SQLHelper.Execute(sql), sql);
 
