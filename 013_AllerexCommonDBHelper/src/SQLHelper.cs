@@ -65,13 +65,7 @@ namespace Allerex.Common.DBHelper
         /// </summary>
         public static DataSet RunProcedure(string storedProcName, SqlParameter[] parameters)
         {
-            DataSet ds = new DataSet();
-            using (DbConnection connection = Open(Setting.ConnectionString))
-            using (DbCommand command = BuildCommand(connection, storedProcName, CommandType.StoredProcedure, parameters))
-            {
-                Fill(command, ds, null);
-            }
-            return ds;
+            return RunProcedure(storedProcName, parameters, (string)null);
         }
 
         /// <summary>
