@@ -392,7 +392,7 @@ namespace SelsaNia
 				this.protocol_Communications1.OnAgentStatusChangedEvent += new Protocol_Communications.OnAgentStatusChangedHander(this.protocol_Communications1_OnAgentStatusChangedEvent);
 				this.protocol_Communications1.OnSetDisturbEvent += new Protocol_Communications.OnSetDisturbEventHander(this.protocol_Communications1_OnSetDisturbEvent);
 				this.protocol_Communications1.OnSetHoldEvent += new Protocol_Communications.OnSetHoldEventHander(this.protocol_Communications1_OnSetHoldEvent);
-				this.protocol_Communications1.OnLogInEvent += new Protocol_Communications.OnLogInEventHander(this.protocol_Communications1_OnLogInEvent);
+				this.protocol_Communications1.CallinContentEvent += new Protocol_Communications.CallinContentEventHander(this.protocol_Communications1_CallinContentEvent);
 				this.protocol_Communications1.OnSeatHangonEvent += new Protocol_Communications.OnSeatHangonEventHander(this.protocol_Communications1_OnSeatHangonEvent);
 				this.protocol_Communications1.SeatLogOutEvent += new Protocol_Communications.SeatLogOutEventHander(this.protocol_Communications1_SeatLogOutEvent);
 

@@ -150,13 +150,14 @@ namespace Allerex.Tests.Cti
                 form.Protocol.InQueueEvent += (sender, e) => events["in queue"] = e.strCallerNum + " " + e.QueLen;
                 form.Protocol.OutQueueEvent += (sender, e) => events["out of queue"] = e.callerNo + " " + e.AgentID;
                 form.Protocol.CallcomeInEvent += (sender, e) => events["hand-over"] = e.AgentID + " " + e.calledCh;
-                form.Protocol.CallinContentEvent += (sender, e) => events["content"] = e.strCallerNum + " " + e.calledCh;
+                string recFile = null;
+                form.Protocol.CallinContentEvent += (sender, e) => { recFile = e.RecFile; events["content"] = e.strCallerNum + " " + e.calledCh; };
                 form.Protocol.EndCallContentEvent += (sender, e) => events["end"] = e.IsAcdIn + " " + e.AcdNo;
 
                 rig.Cti.Command("ring 13900 95555");
                 CtiRig.WaitFor(() => events.Count == 4 && form.Seat.LineState == "振铃" && Notice(form) == "来电 13900");
                 rig.Cti.Command("offhook 5");
-                CtiRig.WaitFor(() => events.ContainsKey("content") && form.Seat.LineState == "通话");
+                CtiRig.WaitFor(() => events.ContainsKey("content") && form.Seat.LineState == "通话" && form.Seat.RecName == recFile);
                 rig.Cti.Command("hangup 5");
                 CtiRig.WaitFor(() => events.ContainsKey("end"));
 
