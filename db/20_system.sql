@@ -141,6 +141,10 @@ UPDATE sys_options o JOIN (SELECT x.optionID, ROW_NUMBER() OVER (PARTITION BY x.
   FROM sys_options x WHERE x.tableid <> 0) r ON r.optionID = o.optionID
 SET o.orderbyid = r.n;
 
+-- The contact category the BLL gives a contact that has none (c_contactman.sortid 174, BLL v_customer and c_insertdata).
+INSERT INTO sys_options (optionID, tablename, tableid, columnname, columnid, optionText, orderbyid, iswrite) VALUES
+ (174, 'c_contactman', 30, 'sortid', 557, '普通联系人', 3, 0);
+
 -- The drop-down columns of the cached views (fieldID = the option columnid), columnType 1, type Int.
 INSERT INTO sys_field_N (fieldID, tablename, tableid, columnName, columnType, columnText, valueType, orderbyid) VALUES
  (50, 'vw_projectlist', 4, 'sortid', 1, '项目类型', 56, 1),

@@ -31,9 +31,9 @@ namespace Allerex.Tests.Customers
 
             var found = Find(custid);
             string stepText = Single("select optionText from sys_options where optionID=" + Option(410));
-            Assert.Equal(new object[] { name, contactid, "李四", "未知", "未知", 174, "北京市", 110100, stepText, true,
+            Assert.Equal(new object[] { name, contactid, "李四", "未知", "未知", 174, "普通联系人", "北京市", 110100, stepText, true,
                     new DateTime(1980, 1, 2), "f20", false, userid, "海淀路1号", "" },
-                new object[] { found.custname, found.contactid, found.name, found.business, found.sex, found.cm_sortid,
+                new object[] { found.custname, found.contactid, found.name, found.business, found.sex, found.cm_sortid, found.cm_sortext,
                     found.provincename, found.city, found.step, found.isremind, found.birthday, found.field20,
                     found.isupdate, found.userid, found.address, found.lastcontent });
 
