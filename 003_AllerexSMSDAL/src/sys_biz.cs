@@ -96,7 +96,7 @@ namespace Allerex.SMS.DAL
         public DataSet GetList(string strWhere)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select bizID,bizName ");
+            strSql.Append("select bizID,bizName,description ");
             strSql.Append(" FROM sys_biz ");
             if (strWhere.Trim() != "")
             {

@@ -166,6 +166,7 @@ namespace Allerex.Tests.SystemSettings
             int bizID = biz.Add(new M.sys_biz { bizName = Unique("业"), description = "说明" });
             biz.Update(new M.sys_biz { bizID = bizID, bizName = "改名业", description = "新说明" });
             Assert.Equal("新说明", biz.GetModel(bizID).description);
+            Assert.Equal("新说明", biz.GetModelList("bizID=" + bizID).Single().description);
             Assert.Contains(biz.GetAllList().Tables[0].Rows.Cast<DataRow>(), r => (int)r["bizID"] == bizID && (string)r["bizName"] == "改名业");
             biz.Delete(bizID);
             Assert.Null(biz.GetModel(bizID));
