@@ -448,8 +448,9 @@ BEGIN
 END$$
 
 -- Counts for the work meeting over the where-clause strWhere (on columns every counted table has, such as userid
--- and setdate): new customers, chances, orders, quotations, projects, documents, sales words, cares, pains
--- (complaints), services, contact records, and customers not new that were contacted.
+-- and setdate): new customers, chances, orders, quotations, projects, documents, sales words, cares, complaints
+-- (services of the service category 投诉, column 645, as the complaint charts count them), services, contact
+-- records, and customers not new that were contacted.
 CREATE PROCEDURE UP_c_workmeeting(OUT custnum INT, OUT intercustnum INT, OUT ordernum INT, OUT quotationum INT,
   OUT projectnum INT, OUT documentnum INT, OUT sellwordsnum INT, OUT carenum INT, OUT complaintnum INT,
   OUT servicenum INT, OUT contactnum INT, strWhere VARCHAR(1000), OUT oldcustnum INT)
@@ -459,7 +460,8 @@ BEGIN
     '), (SELECT COUNT(*) FROM c_order', w, '), (SELECT COUNT(*) FROM c_quotation', w,
     '), (SELECT COUNT(*) FROM f_project', w, '), (SELECT COUNT(*) FROM u_document', w,
     '), (SELECT COUNT(*) FROM o_sellwords', w, '), (SELECT COUNT(*) FROM c_care', w,
-    '), (SELECT COUNT(*) FROM c_pain', w, '), (SELECT COUNT(*) FROM c_service', w,
+    '), (SELECT COUNT(*) FROM (SELECT s.* FROM c_service s JOIN sys_options x ON x.optionID = s.sortid',
+    ' AND x.columnid = 645 AND x.optionText = ''投诉'') c_service', w, '), (SELECT COUNT(*) FROM c_service', w,
     '), (SELECT COUNT(*) FROM c_contact', w,
     '), (SELECT COUNT(DISTINCT custid) FROM c_contact', w, ' AND custid NOT IN (SELECT custid FROM c_custbase', w, '))',
     ' INTO @wm_cust, @wm_inter, @wm_order, @wm_quota, @wm_project, @wm_document, @wm_sellwords, @wm_care,',

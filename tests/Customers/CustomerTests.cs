@@ -179,11 +179,12 @@ namespace Allerex.Tests.Customers
             Assert.Equal("第二次", Find(custid).lastcontent);
 
             Sql($"insert into c_intercust(custid,userid) values ({custid},{userid})");
-            new Allerex.SMS.BLL.c_pain().Add(new Allerex.SMS.Model.c_pain { custid = custid, userid = userid, contents = "价格高" });
+            foreach (int sort in new[] { Option(645, 1), Option(645) }) // a complaint (投诉) and a consultation
+                new Allerex.SMS.BLL.c_service().Add(new Allerex.SMS.Model.c_service { custid = custid, userid = userid, sortid = sort });
             int cust = 0, inter = 0, order = 0, quota = 0, project = 0, doc = 0, words = 0, care = 0, complaint = 0, service = 0, contact = 0, oldcust = 0;
             Assert.True(bll.workmeeting("userid=" + userid, ref cust, ref inter, ref order, ref quota, ref project, ref doc,
                 ref words, ref care, ref complaint, ref service, ref contact, ref oldcust));
-            Assert.Equal(new[] { 1, 1, 0, 0, 0, 0, 0, 0, 1, 0, 3, 1 },
+            Assert.Equal(new[] { 1, 1, 0, 0, 0, 0, 0, 0, 1, 2, 3, 1 },
                 new[] { cust, inter, order, quota, project, doc, words, care, complaint, service, contact, oldcust });
         }
 
