@@ -32,8 +32,7 @@ namespace Allerex.Stubs.SqlServer
             foreach (DbParameter parameter in given)
             {
                 string name = SqlServerStandInParameterCollection.Normalize(parameter.ParameterName);
-                if (parameter.Direction != ParameterDirection.ReturnValue
-                    && Array.FindIndex(declared, d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase)) < 0)
+                if (Array.FindIndex(declared, d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase)) < 0)
                     throw new ArgumentException(procedure + " has no parameter named " + parameter.ParameterName + ".");
             }
 
@@ -67,9 +66,6 @@ namespace Allerex.Stubs.SqlServer
             command.CommandText = call.ToString();
             T result = execute(command);
 
-            foreach (DbParameter parameter in given)
-                if (parameter.Direction == ParameterDirection.ReturnValue)
-                    parameter.Value = 0; // a MariaDB procedure has no RETURN value; T-SQL's default is 0
             if (readOut.Length > 0)
             {
                 command.Parameters.Clear();
