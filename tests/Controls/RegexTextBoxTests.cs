@@ -40,7 +40,7 @@ namespace Allerex.Tests.Controls
                 Assert.Null(Leave(""));
                 Assert.True(ok.Enabled);
                 box.IsAllowEmpty = false;
-                Assert.Equal(RegexValidate.GetTip(ValidateEnum.无), Leave(""));
+                Assert.Equal("不能为空", Leave(""));
                 Assert.False(ok.Enabled);
             }
         }
