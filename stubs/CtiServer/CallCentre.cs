@@ -76,20 +76,10 @@ namespace CtiServer
         {
             while (true)
             {
-                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                string text;
-                try
-                {
-                    text = Encoding.UTF8.GetString(socket.Receive(ref from));
-                }
-                catch (SocketException)
-                {
-                    continue;
-                }
-                catch (ObjectDisposedException)
-                {
+                IPEndPoint from;
+                string text = MessageServer.Receive(socket, out from);
+                if (text == null)
                     return;
-                }
                 // Text messages between seats (128|...) reach this client too; they are not for the CTI.
                 if (!text.StartsWith("C|"))
                     continue;

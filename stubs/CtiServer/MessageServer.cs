@@ -29,24 +29,34 @@ namespace CtiServer
 
         public static Action<string> Log = delegate { };
 
+        /// <summary>The next datagram on socket as text, with its sender; null once the socket is closed.</summary>
+        internal static string Receive(UdpClient socket, out IPEndPoint from)
+        {
+            while (true)
+            {
+                from = new IPEndPoint(IPAddress.Any, 0);
+                try
+                {
+                    return Encoding.UTF8.GetString(socket.Receive(ref from));
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                    return null;
+                }
+            }
+        }
+
         private void Run()
         {
             while (true)
             {
-                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                string text;
-                try
-                {
-                    text = Encoding.UTF8.GetString(socket.Receive(ref from));
-                }
-                catch (SocketException)
-                {
-                    continue;
-                }
-                catch (ObjectDisposedException)
-                {
+                IPEndPoint from;
+                string text = MessageServer.Receive(socket, out from);
+                if (text == null)
                     return;
-                }
                 int space = text.IndexOf(' ');
                 string verb = space < 0 ? text : text.Substring(0, space);
                 string user = space < 0 ? string.Empty : text.Substring(space + 1);
