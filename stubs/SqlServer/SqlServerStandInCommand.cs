@@ -52,8 +52,11 @@ namespace Allerex.Stubs.SqlServer
 
         public override object ExecuteScalar()
         {
+            object value;
             using (DbDataReader reader = ExecuteDbDataReader(CommandBehavior.Default))
-                return reader.Read() ? reader.GetValue(0) : null;
+                value = reader.Read() ? reader.GetValue(0) : null;
+            // MariaDB counts in BIGINT where SQL Server's COUNT gives an int; the schema holds no BIGINT column.
+            return value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue ? (int)(long)value : value;
         }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
@@ -85,13 +88,17 @@ namespace Allerex.Stubs.SqlServer
         /// <summary>
         /// The caller's value (C# null and DBNull as NULL) under the given name, typed after the caller's
         /// DbType where MariaDB needs it: SqlDbType.Image/VarBinary/Binary as a blob, Bit as a boolean,
-        /// DateTime/SmallDateTime as a datetime, Money/Decimal as a decimal; other types follow the value.
+        /// DateTime/SmallDateTime as a datetime, Money/Decimal as a decimal; other types follow the value. A string
+        /// longer than the parameter's Size is cut to it, as SqlClient does.
         /// </summary>
         internal static MySqlParameter Bind(string name, DbParameter parameter)
         {
             MySqlParameter bound = new MySqlParameter(name, parameter == null ? DBNull.Value : parameter.Value ?? DBNull.Value);
             if (parameter == null)
                 return bound;
+            string text = parameter.Value as string;
+            if (text != null && parameter.Size > 0 && text.Length > parameter.Size)
+                bound.Value = text.Substring(0, parameter.Size);
             switch (parameter.DbType)
             {
                 case DbType.Binary: bound.MySqlDbType = MySqlDbType.Blob; break;

@@ -47,7 +47,7 @@ namespace Allerex.Tests.Office
             Assert.Equal(25, found.SMTPPort);
             Assert.Equal(0, found.totalnum);
             Assert.Null(found.sendTime);
-            Assert.Equal(0, bll.GetEmailCountByUserId("select totalnum from u_mail where mailID=" + id));
+            Assert.Equal(1, bll.GetEmailCountByUserId("select count(*) from u_mail where mailID=" + id));
             Assert.True(bll.Delete(id.ToString()));
             Assert.Empty(bll.DataTableToList("mailID=" + id));
         }

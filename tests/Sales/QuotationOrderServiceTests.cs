@@ -28,11 +28,12 @@ namespace Allerex.Tests.Sales
         public void Quotation_is_added_found_changed_and_removed()
         {
             var quotation = Quotation("BJ" + NewId());
+            quotation.field2 = "12345678901"; // its parameter holds 10
             int id = quotations.Add(quotation);
             var found = FindQuotation(id);
-            Assert.Equal(new object[] { quotation.quotacode, "软件报价", "报价内容", 5, 1, 0, "f20" },
+            Assert.Equal(new object[] { quotation.quotacode, "软件报价", "报价内容", 5, 1, 0, "f20", "1234567890" },
                 new object[] { found.quotacode, found.tiltle, found.contents, found.objectid, found.objectype, found.checkstate,
-                    found.field20 });
+                    found.field20, found.field2 });
 
             found.tiltle = "改后报价";
             found.contents = new string('长', 5000);
