@@ -493,13 +493,14 @@ END$$
 CREATE PROCEDURE UP_customer_Excel(userid INT, custname VARCHAR(200), province VARCHAR(10), city VARCHAR(10),
   industrys VARCHAR(100), sourceid INT, post VARCHAR(8), address VARCHAR(200), website VARCHAR(100),
   phone VARCHAR(100), fax VARCHAR(100), remark VARCHAR(500), myname VARCHAR(10), followerid VARCHAR(500),
-  follower VARCHAR(100), stepid INT, followstate VARCHAR(1), state INT, sortid INT, field1 VARCHAR(50),
+  follower VARCHAR(100), stepid INT, followstate INT, state INT, sortid INT, field1 VARCHAR(50),
   field2 VARCHAR(50), field3 VARCHAR(50), field4 VARCHAR(50), field5 VARCHAR(50), field6 VARCHAR(50),
   field7 VARCHAR(50), field8 VARCHAR(50), field9 VARCHAR(50), field10 VARCHAR(50), field11 VARCHAR(50),
   field12 VARCHAR(50), field13 VARCHAR(50), field14 VARCHAR(50), field15 VARCHAR(50), field16 VARCHAR(50),
   field17 VARCHAR(50), field18 VARCHAR(50), field19 VARCHAR(50), field20 VARCHAR(50), name VARCHAR(50),
   sex VARCHAR(2), business VARCHAR(30), mobile VARCHAR(100), email VARCHAR(100), birthday DATETIME,
-  department VARCHAR(30), imnumber VARCHAR(50), otherphone VARCHAR(100), custfrom INT, OUT result INT)
+  department VARCHAR(30), imnumber VARCHAR(50), otherphone VARCHAR(100), custfrom INT, OUT result INT,
+  cm_sortid INT)
 BEGIN
   DECLARE provincecode INT DEFAULT NULL;
   DECLARE citycode INT DEFAULT NULL;
@@ -520,10 +521,10 @@ BEGIN
     VALUES (result, stepid, sortid, followerid, follower, followstate, custfrom, state,
       field1, field2, field3, field4, field5, field6, field7, field8, field9, field10, field11, field12, field13,
       field14, field15, field16, field17, field18, field19, field20);
-    INSERT INTO c_contactman (custid, userid, name, sex, business, mobile, email, birthday, iskey, department,
-      imnumber, otherphone, remark, myname)
-    VALUES (result, userid, name, sex, business, mobile, email, birthday, 1, department,
-      imnumber, otherphone, remark, myname);
+    INSERT INTO c_contactman (custid, userid, name, sex, business, mobile, email, birthday, iskey, sortid,
+      department, imnumber, otherphone, remark, myname)
+    VALUES (result, userid, name, sex, business, mobile, email, birthday, 1, cm_sortid,
+      department, imnumber, otherphone, remark, myname);
   END IF;
 END$$
 

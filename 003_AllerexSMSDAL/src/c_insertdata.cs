@@ -33,7 +33,7 @@ namespace Allerex.SMS.DAL
 		            new SqlParameter("@followerid",  SqlDbType.VarChar, 500),
 		            new SqlParameter("@follower",  SqlDbType.NVarChar, 100),
 		            new SqlParameter("@stepid",  SqlDbType.Int),
-		            new SqlParameter("@followstate",  SqlDbType.Char, 1),
+		            new SqlParameter("@followstate",  SqlDbType.Int),
 		            new SqlParameter("@state", SqlDbType.Int),
 		            new SqlParameter("@sortid",  SqlDbType.Int),
 		            new SqlParameter("@field1",  SqlDbType.NVarChar, 50),
@@ -68,7 +68,8 @@ namespace Allerex.SMS.DAL
                     new SqlParameter("@otherphone", SqlDbType.NVarChar,100),
                     new SqlParameter("@custfrom",SqlDbType.Int),
 
-                    new SqlParameter("@result", SqlDbType.Int)};
+                    new SqlParameter("@result", SqlDbType.Int),
+                    new SqlParameter("@cm_sortid", SqlDbType.Int)};
             parameters[0].Value = custdetail.userid;
             parameters[1].Value = custdetail.custname;
             parameters[2].Value = custdetail.provincename;
@@ -120,6 +121,7 @@ namespace Allerex.SMS.DAL
             parameters[47].Value = contactman.otherphone;
             parameters[48].Value = custdetail.custfrom;
             parameters[49].Direction = ParameterDirection.Output;
+            parameters[50].Value = contactman.cm_sortid;
 
             SQLHelper.RunProcedure("UP_customer_Excel", parameters, out i);
             result = parameters[49].Value.ToString() == "" ? -1 : int.Parse(parameters[49].Value.ToString());

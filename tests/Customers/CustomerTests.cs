@@ -196,15 +196,15 @@ namespace Allerex.Tests.Customers
             var row = new Allerex.SMS.Model.c_custdetail
             {
                 custname = "导入" + userid, userid = userid, myname = "张三", provincename = "浙江省", cityname = "杭州市",
-                stepid = Option(410), sortid = Option(413), followstate = 1, state = Option(412), field20 = "f20"
+                stepid = Option(410), sortid = Option(413), followstate = Option(411, 1), state = Option(412), field20 = "f20"
             };
             var contact = new Allerex.SMS.Model.c_contactman { name = "周九", mobile = "13700000000", remark = "展会名片" };
             int custid = import.Add(row, contact);
             Assert.True(custid > 0);
             var found = Find(custid);
-            Assert.Equal(new object[] { 330000, 330100, "浙江省", "周九", "未知", "f20", "展会名片" },
+            Assert.Equal(new object[] { 330000, 330100, "浙江省", "周九", "未知", "f20", "展会名片", row.followstate, 174 },
                 new object[] { found.province, found.city, found.provincename, found.name, found.business, found.field20,
-                    Single("select remark from c_contactman where custid=" + custid) });
+                    Single("select remark from c_contactman where custid=" + custid), found.followstate, found.cm_sortid });
 
             Assert.Equal(0, import.Add(row, contact));
             row.custname = "导入外地" + userid;
