@@ -208,7 +208,7 @@ BEGIN
     i.field11, i.field12, i.field13, i.field14, i.field15, i.field16, i.field17, i.field18, i.field19, i.field20,
     b.phone, b.fax, b.post, b.peoples, b.harvest, b.remark, b.industrys, b.address, b.website,
     p.name AS provincename, y.name AS cityname, z.bizName, so.optionText AS sourcetext, ds.optionText AS sortext,
-    m.contactid, m.name AS contactman, m.sex, m.business, m.department, m.mobile, m.email, m.imnumber,
+    m.contactid, IFNULL(m.name, i.contactman) AS contactman, m.sex, m.business, m.department, m.mobile, m.email, m.imnumber,
     m.impression, m.otherphone, m.isremind, m.birthday, m.sortid AS cm_sortid, ms.optionText AS cm_sortText,
     m.nickname, m.mandemand, m.mansolution
   FROM c_intercust i

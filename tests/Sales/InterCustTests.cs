@@ -61,6 +61,16 @@ namespace Allerex.Tests.Sales
                 new object[] { updated.name, updated.mobile, updated.otherphone, updated.phone, updated.stepid,
                     updated.forecastsum, updated.isupdate, Find(id).contactman });
 
+            // A contact typed in, not picked: shown, and kept by saving the detail unchanged.
+            var typed = Opportunity(NewId(), custid);
+            typed.contactman = "赵联系人";
+            int typedId = bll.Add(typed);
+            var typedDetail = bll.GetInterCustModel(typedId);
+            Assert.Equal("赵联系人", typedDetail.name);
+            typedDetail.interid = typedId;
+            Assert.True(bll.UpdateTrailInterCust(typedDetail));
+            Assert.Equal("赵联系人", Find(typedId).contactman);
+
             var last = bll.GetLastContact("cus.interid=" + id);
             Assert.Equal("上次联系的内容", last.Rows.Cast<System.Data.DataRow>().Single()["contents"]);
         }
