@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Allerex.SMS.SysOperation;
 using Xunit;
 using static Allerex.Tests.Customers.CustomersData;
 
@@ -188,6 +189,9 @@ namespace Allerex.Tests.Customers
             DataTable seats = cti.SeatDetails(new Allerex.SMS.Model.MPage { Where = "userid=" + seat }, out total);
             DataRow row = seats.Rows.Cast<DataRow>().Single();
             Assert.Equal(new object[] { 1, 3L, 2L, 90L }, new object[] { total, Convert.ToInt64(row["callnum"]), Convert.ToInt64(row["talknum"]), Convert.ToInt64(row["talkseconds"]) });
+            // The seat-details grid shows the columns the procedure gives.
+            SystemSettings.SystemTests.StartGridHead();
+            Assert.All(GridHead.GetSelectHeadList(GridTable.vw_seatdetails).Split(','), column => Assert.True(seats.Columns.Contains(column), column));
         }
     }
 }

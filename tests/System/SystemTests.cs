@@ -32,7 +32,7 @@ namespace Allerex.Tests.SystemSettings
         // Mono takes Application.StartupPath from the command line, which under the test host names the host's own
         // folder, not this output folder where the build puts Config/FTMS-Config.xml: the document GetInstance
         // loads first is given from here.
-        static void StartGridHead()
+        internal static void StartGridHead()
         {
             var doc = new XmlDocument();
             doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", "FTMS-Config.xml"));
