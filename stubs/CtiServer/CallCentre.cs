@@ -194,7 +194,7 @@ namespace CtiServer
                         Hook(seat, ChStateChinese.通话);
                     break;
                 case 31:
-                    // The seat hangs up by itself when its end-of-call record arrives.
+                    // End frees the line and idles the target's channel.
                     End(target, 1);
                     break;
                 case 33:
@@ -206,7 +206,8 @@ namespace CtiServer
                 case 36:
                     if (seat.Call != null)
                         End(seat, 0);
-                    Hook(seat, ChStateChinese.空闲);
+                    else
+                        Hook(seat, ChStateChinese.空闲);
                     break;
             }
             // The agent status codes are the command codes, the cancelling ones negative (ChStatus).
@@ -251,6 +252,8 @@ namespace CtiServer
             int duration = c.Talk == null ? 0 : (int)(DateTime.Now - c.Talk.Value).TotalSeconds;
             int inbound = c.Inbound ? 1 : 0;
             Send(seat.EndPoint, "104|" + c.RecordID + "|" + Now() + "|" + duration + "|1|" + inbound + "|" + inbound + "|" + (c.Inbound ? seat.Group : string.Empty) + "|" + c.TransOutDN + "|" + forceOnhook);
+            // The freed line puts the channel back to idle.
+            Hook(seat, ChStateChinese.空闲);
         }
 
         /// <summary>

@@ -159,7 +159,8 @@ namespace Allerex.Tests.Cti
                 rig.Cti.Command("offhook 5");
                 CtiRig.WaitFor(() => events.ContainsKey("content") && form.Seat.LineState == "通话" && form.Seat.RecName == recFile);
                 rig.Cti.Command("hangup 5");
-                CtiRig.WaitFor(() => events.ContainsKey("end"));
+                // The far end hung up a call the seat did not dial: its channel is idle again, the clock stopped.
+                CtiRig.WaitFor(() => events.ContainsKey("end") && form.Seat.LineState == "空闲" && CtiRig.Field<Label>(form.Seat, "lbltime").Text == "00:00:00");
 
                 Assert.Equal("13900 95555", events["ring"]);
                 Assert.Equal("13900 1", events["in queue"]);
