@@ -61,9 +61,11 @@ namespace Allerex.SMS.BLL
 					{
                         model.aimid = int.Parse(ds.Rows[n]["aimid"].ToString());
 					}
-					// aimlevel has no emptiness check, so a null or blank level throws
-					// FormatException and stops the whole list.
-					model.aimlevel=int.Parse(ds.Rows[n]["aimlevel"].ToString());
+					// aimlevel keeps its default when the cell is null or blank.
+					if(ds.Rows[n]["aimlevel"].ToString()!="")
+					{
+						model.aimlevel=int.Parse(ds.Rows[n]["aimlevel"].ToString());
+					}
                     if (!string.IsNullOrEmpty(ds.Rows[n]["beginTime"].ToString()))
 					{
                         model.beginTime = DateTime.Parse(ds.Rows[n]["beginTime"].ToString());

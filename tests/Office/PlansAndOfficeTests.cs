@@ -76,6 +76,8 @@ namespace Allerex.Tests.Office
             Assert.Equal(3, found.aimlevel);
             Assert.False(found.reqcheck);
             Assert.Equal("同意", found.checkadvice);
+            Assert.True(SQLHelper.Execute("update aim_agenda set aimlevel=NULL where agendaid=" + id));
+            Assert.Null(bll.GetModelList("agendaid=" + id).Single().aimlevel);
             Assert.True(bll.Delete(id.ToString()));
             Assert.Empty(bll.ScheduleList("agendaid=" + id));
         }
