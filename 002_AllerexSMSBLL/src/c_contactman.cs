@@ -85,9 +85,8 @@ namespace Allerex.SMS.BLL
                         else if (ComType == 1)
                         {
                             // ComType 1 prefers fax over phone. The empty check here runs on the
-                            // untrimmed value, so a fax of only spaces still wins and becomes ""
-                            // after Trim.
-                            if (!string.IsNullOrEmpty(ds.Rows[i]["fax"].ToString()))
+                            // trimmed value, so a fax of only spaces falls back to phone.
+                            if (!string.IsNullOrEmpty(ds.Rows[i]["fax"].ToString().Trim()))
                                 model.contactway = ds.Rows[i]["fax"].ToString().Trim();
                             else
                                 model.contactway = ds.Rows[i]["phone"].ToString().Trim();

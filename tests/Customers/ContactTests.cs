@@ -60,6 +60,8 @@ namespace Allerex.Tests.Customers
             var byFax = contacts.GetDicList(where, 1);
             Assert.Equal(new[] { withPhone }, byFax.Keys);
             Assert.Equal("01062345679", byFax[withPhone].contactway);
+            int withBlankFax = add("010-62345670", "   ", null, null);
+            Assert.Equal("01062345670", contacts.GetDicList("contactid=" + withBlankFax, 1)[withBlankFax].contactway);
 
             var byMail = contacts.GetDicList(where, 2);
             Assert.Equal(new[] { withMobile, withBadFax }, byMail.Keys.OrderBy(k => k));
