@@ -126,13 +126,13 @@ namespace Allerex.SMS.BLL
 			sb.Append("<td align=\"right\" bgcolor=\"#E8F5FE\" width=\"110px\">销售流程简述：</td>");	
 			sb.Append("<td align=\"left\" bgcolor=\"#FFFFFF\">");
 			string strdescript = dr["descript"].ToString().Trim().Replace("<P>","").Replace("</P>","");
-            sb.Append(strdescript.Length > 36 ? strdescript.Substring(0, 36) + "......" : strdescript);		
+            sb.Append(WebUtility.HtmlEncode(strdescript.Length > 36 ? strdescript.Substring(0, 36) + "......" : strdescript));
 			sb.Append("</td>");
 			sb.Append("</tr><tr>");
 			sb.Append("<td align=\"right\" bgcolor=\"#E8F5FE\" width=\"110px\">客户采购流程简述：</td>");		
 			sb.Append("<td align=\"left\" bgcolor=\"#FFFFFF\">");
 			string strcustflow =dr["custflow"].ToString().Trim().Replace("<P>","").Replace("</P>","");
-            sb.Append(strcustflow.Length > 36 ? strcustflow.Substring(0, 36) + "......" : strcustflow);
+            sb.Append(WebUtility.HtmlEncode(strcustflow.Length > 36 ? strcustflow.Substring(0, 36) + "......" : strcustflow));
 			sb.Append("</td>");
 			sb.Append("</tr><tr>");
 			sb.Append("<td colspan=\"2\" align=\"right\" bgcolor=\"#E8F5FE\">");

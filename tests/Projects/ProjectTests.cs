@@ -71,10 +71,12 @@ namespace Allerex.Tests.Projects
             M.f_flow flow = bll.GetModel(flowid);
             Assert.Equal("C", flow.maxvalue);
             flow.purpose = "中小客户";
+            flow.descript = "price<10k";
             Assert.True(bll.Update(flow));
             Assert.Equal("中小客户", bll.GetModel(flowid).purpose);
             string where = "flowid=" + flowid;
             Assert.Contains(name.Substring(1), bll.GetHTMLContent(where, 3));
+            Assert.Contains("price&lt;10k", bll.GetHTMLContent(where, 3));
             Assert.DoesNotContain("ShowMsg", bll.GetHTMLContent(where, 3));
             Assert.Equal(2, Count(bll.GetHTMLContent(where, 4), "ShowMsg"));
             Assert.True(bll.Delete(flowid));
