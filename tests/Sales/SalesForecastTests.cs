@@ -53,6 +53,16 @@ namespace Allerex.Tests.Sales
         }
 
         [Fact]
+        public void Needed_customers_round_each_part_up_once_and_are_none_once_the_target_is_passed()
+        {
+            int user = NewId();
+            Sells(user, 5, 100m, 100m, 100m);
+            // 270 left is 2.7 orders of 100, so 3; 3 orders of 5 opportunities is 1.67 opportunities an order, so 2.
+            Assert.Equal("5", forecast.GetEasySaleForecast(begin, End, 570m, user, SalesForecast.AcountType.Month)["needcustcount"]);
+            Assert.Equal("0", forecast.GetEasySaleForecast(begin, End, 200m, user, SalesForecast.AcountType.Month)["needcustcount"]);
+        }
+
+        [Fact]
         public void Simple_flow_forecast_of_a_team_has_a_row_per_user_and_a_total_over_the_departments()
         {
             int[] users = Team();

@@ -101,6 +101,8 @@ namespace Allerex.SMS.BLL.sale
                     // Counts both the start week and the current week, so a begin in week 10 and
                     // now in week 12 gives 3.
                     month = endWeek - startWeek + 1;
+                    if (month == 0)
+                        return null;
                     dict.Add("avgtime", month.ToString() + "周");
                     avgsalemoney = Math.Round(nowmoney / month, 2, MidpointRounding.AwayFromZero);
                     dict.Add("avgsalemoney", avgsalemoney.ToString("C2") + "/周");
@@ -122,22 +124,22 @@ namespace Allerex.SMS.BLL.sale
             dict.Add("lastunmoney", lastunmoney.ToString("C2"));
 
             // The guard prevents division by zero below. When the rate or the average signed
-            // amount is unknown, it reports zero customers.
-            if (avgSignedMoney != 0 && signedRate > 0)
+            // amount is unknown, or nothing is left to cover, it reports zero customers.
+            if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
             {
-                // "f0" rounds to the nearest whole number, and the remainder check then adds one.
+                // Truncation drops the fraction, and the remainder check then adds one.
                 // For example, 23,000 / 10,000 = 2.3 gives "2", and the remainder of 3,000 makes
                 // it 3.
-                int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                 if (lastunmoney % avgSignedMoney > 0)
                     needcustCount++;
                 // Adds the number of customers per signed deal, rounded up. A rate of 0.3 gives
                 // 100 / 30 = 3.33, so 3 + 1 = 4. A rate of 0.25 gives exactly 4.
                 if (100 % (signedRate * 100) > 0)
                 {
-                    // Convert.ToInt32 on a decimal rounds half to even, so a rate of 0.4 gives 100
+                    // The quotient is truncated, so a rate of 0.4 gives 100
                     // / 40 = 2.5, which becomes 2, plus 1 = 3.
-                    needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                    needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                 }
                 else
                 {
@@ -228,6 +230,8 @@ namespace Allerex.SMS.BLL.sale
                         int endweek = gilStartCalendar.GetWeekOfYear(endtime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
 
                         month = endWeek - startWeek + 1;
+                        if (month == 0)
+                            return null;
                         dr["avgtime"] = month.ToString() + "周";
                         avgsalemoney = Math.Round(nowmoney / month, 2, MidpointRounding.AwayFromZero);
                         dr["avgsum"] = avgsalemoney.ToString("C2") + "/周";
@@ -246,14 +250,14 @@ namespace Allerex.SMS.BLL.sale
                 dr["forecastsum"] = forecastsum.ToString("C2");
                 dr["lastunmoney"] = lastunmoney.ToString("C2");
 
-                if (avgSignedMoney != 0 && signedRate > 0)
+                if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
                 {
-                    int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                    int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                     if (lastunmoney % avgSignedMoney > 0)
                         needcustCount++;
                     if (100 % (signedRate * 100) > 0)
                     {
-                        needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                        needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                     }
                     else
                     {
@@ -334,6 +338,8 @@ namespace Allerex.SMS.BLL.sale
 
 
                     month = endWeek - startWeek + 1;
+                    if (month == 0)
+                        return null;
                     dr["avgtime"] = month.ToString() + "周";
                     avgsalemoney = Math.Round(nowmoney / month, 2, MidpointRounding.AwayFromZero);
                     dr["avgsum"] = avgsalemoney.ToString("C2") + "/周";
@@ -348,14 +354,14 @@ namespace Allerex.SMS.BLL.sale
             decimal lastunmoney = accountMoney - nowmoney - forecastsum;
             dr["lastunmoney"] = lastunmoney.ToString("C2");
 
-            if (avgSignedMoney != 0 && signedRate > 0)
+            if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
             {
-                int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                 if (lastunmoney % avgSignedMoney > 0)
                     needcustCount++;
                 if (100 % (signedRate * 100) > 0)
                 {
-                    needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                    needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                 }
                 else
                 {
@@ -412,14 +418,14 @@ namespace Allerex.SMS.BLL.sale
             decimal lastunmoney = accountMoney - nowmoney - forecastsum;
             dict.Add("lastunmoney", lastunmoney.ToString("C2"));
 
-            if (avgSignedMoney != 0 && signedRate > 0)
+            if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
             {
-                int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                 if (lastunmoney % avgSignedMoney > 0)
                     needcustCount++;
                 if (100 % (signedRate * 100) > 0)
                 {
-                    needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                    needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                 }
                 else
                 {
@@ -488,14 +494,14 @@ namespace Allerex.SMS.BLL.sale
                 dr["forecastsum"] = forecastsum.ToString("C2");
                 dr["lastunmoney"] = lastunmoney.ToString("C2");
 
-                if (avgSignedMoney != 0 && signedRate > 0)
+                if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
                 {
-                    int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                    int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                     if (lastunmoney % avgSignedMoney > 0)
                         needcustCount++;
                     if (100 % (signedRate * 100) > 0)
                     {
-                        needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                        needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                     }
                     else
                     {
@@ -554,14 +560,14 @@ namespace Allerex.SMS.BLL.sale
             decimal lastunmoney = accountMoney - nowmoney - forecastsum;
             dr["lastunmoney"] = lastunmoney.ToString("C2");
 
-            if (avgSignedMoney != 0 && signedRate > 0)
+            if (avgSignedMoney != 0 && signedRate > 0 && lastunmoney > 0)
             {
-                int needcustCount = Convert.ToInt32((lastunmoney / avgSignedMoney).ToString("f0"));
+                int needcustCount = Convert.ToInt32(Math.Truncate(lastunmoney / avgSignedMoney));
                 if (lastunmoney % avgSignedMoney > 0)
                     needcustCount++;
                 if (100 % (signedRate * 100) > 0)
                 {
-                    needcustCount += Convert.ToInt32(100 / (signedRate * 100)) + 1;
+                    needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                 }
                 else
                 {
