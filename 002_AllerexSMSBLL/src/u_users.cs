@@ -323,10 +323,9 @@ namespace Allerex.SMS.BLL
             {
                 string path = imgpath;
                 backlog.Append("<ul class=\"mt8\"><li class=\"right_top_nr_a\"><img alt=\"\" src=\"");
-                // A DBNull cell is not null, so this test is always true for a real row. A missing
-                // picture then reaches ByteToFile as null, because the as cast gives null for
-                // DBNull.
-                if (dt.Rows[i]["headpic"] != null)
+                // Only a cell holding a byte array is written out; a DBNull picture keeps the
+                // default path.
+                if (dt.Rows[i]["headpic"] is Byte[])
                 {
                     path = System.IO.Path.GetTempFileName();
                     if (System.IO.File.Exists(path))
