@@ -201,14 +201,14 @@ namespace Allerex.SMS.DAL
 
             Allerex.SMS.Model.f_project model=new Allerex.SMS.Model.f_project();
             DataTable dt = SQLHelper.RunProcedureTable("UP_f_project_GetModel", parameters);
-            customer = (string)parameters[1].Value;
-            flowname = (string)parameters[2].Value;
-            actioners = (string)parameters[3].Value;
-            result = (string)parameters[4].Value;
-            checkstate = (string)parameters[5].Value;
-            custid = (int)parameters[6].Value;
-            endproject = Convert.ToBoolean(parameters[7].Value);
-            isfinished = Convert.ToBoolean(parameters[8].Value);
+            customer = Convert.ToString(parameters[1].Value);
+            flowname = Convert.ToString(parameters[2].Value);
+            actioners = Convert.ToString(parameters[3].Value);
+            result = Convert.ToString(parameters[4].Value);
+            checkstate = Convert.ToString(parameters[5].Value);
+            custid = parameters[6].Value == DBNull.Value ? 0 : (int)parameters[6].Value;
+            endproject = parameters[7].Value != DBNull.Value && Convert.ToBoolean(parameters[7].Value);
+            isfinished = parameters[8].Value != DBNull.Value && Convert.ToBoolean(parameters[8].Value);
 			if(dt.Rows.Count>0)
 			{
 				if(dt.Rows[0]["projectid"].ToString()!="")
