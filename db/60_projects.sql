@@ -302,7 +302,7 @@ END $$
 
 -- A stage code is one per flow: an update that would give a second stage of the flow the same code is refused.
 CREATE PROCEDURE UP_f_stage_Update(stageid INT, orderbyid INT, stagename VARCHAR(50), stagecode CHAR(5),
-  standard VARCHAR(50), cycles INT, rate DECIMAL(9,2), custflow LONGTEXT, custvalue VARCHAR(2000),
+  standard VARCHAR(100), cycles INT, rate DECIMAL(9,2), custflow LONGTEXT, custvalue VARCHAR(2000),
   reqcheck TINYINT(1), OUT result TINYINT(1))
 BEGIN
   SET result = 0;

@@ -58,7 +58,7 @@ namespace Allerex.SMS.DAL
                     new SqlParameter("@orderbyid", SqlDbType.Int,4) ,            
                     new SqlParameter("@stagename", SqlDbType.NVarChar,50) ,            
                     new SqlParameter("@stagecode", SqlDbType.Char,5) ,            
-                    new SqlParameter("@standard", SqlDbType.NVarChar,50) ,            
+                    new SqlParameter("@standard", SqlDbType.NVarChar,100) ,            
                     new SqlParameter("@cycles", SqlDbType.Int,4) ,            
                     new SqlParameter("@rate", SqlDbType.Decimal,5) ,            
                     new SqlParameter("@custflow", SqlDbType.NText) ,            

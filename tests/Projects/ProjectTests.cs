@@ -117,6 +117,9 @@ namespace Allerex.Tests.Projects
             stage.standard = "回款";
             Assert.True(bll.Update(stage));
             Assert.Equal("回款", bll.GetModel(stages[1]).standard);
+            stage.standard = new string('款', 100);
+            Assert.True(bll.Update(stage));
+            Assert.Equal(stage.standard, bll.GetModel(stages[1]).standard);
 
             Istate state = bll;
             Assert.True(state.UpdataStageOrderBy(stages[2] + "," + stages[0] + "," + stages[1]));
