@@ -38,6 +38,7 @@ namespace Allerex.SMS.Model
             set
             {
                 _field = value;
+                _value = null;
                 switch (value)
                 {
                     case "$收件人$":
