@@ -25,13 +25,13 @@ namespace Allerex.SMS.SysOperation
             {
                 return true;
             }
-            // The dictionary is created before the null check. A call with null dt returns false
-            // and leaves an empty cache, and every later call then returns true.
-            FiledDictionary = new Dictionary<FiledTable, DataTable>();
+            // The dictionary is created after the null check. A call with null dt returns false
+            // and leaves the cache unbuilt, so a later call with a table can still load it.
             if (dt == null)
             {
                 return false;
             }
+            FiledDictionary = new Dictionary<FiledTable, DataTable>();
             // Each per-table copy gets every column of the source table in the same order, so the
             // copy loop below can index cells by position m.
             int num = dt.Columns.Count;
@@ -100,7 +100,8 @@ namespace Allerex.SMS.SysOperation
         {
             if (FiledDictionary == null)
                 return null;
-            DataTable dt = FieldList.GetListByTableName(tablename);
+            DataTable dt;
+            FiledDictionary.TryGetValue(tablename, out dt);
             if (dt == null)
                 return null;
             // fieldid is put into the filter without quotes, so it must be a numeric string.
