@@ -264,10 +264,14 @@ namespace Allerex.SMS.SysOperation
             if (optionsDic[tableid].Select("columnid=" + columnid).Length == 0)
                 return null;
             //如果选择类型是文本
+            DataRow[] found;
             if (selectType == BindComBoBox.SelectType.Text)
-                return optionsDic[tableid].Select("columnid=" + columnid + " and optiontext='" + TextOrValue.Trim() + "'")[0]["optionid"].ToString().Trim();
+                found = optionsDic[tableid].Select("columnid=" + columnid + " and optiontext='" + TextOrValue.Trim().Replace("'", "''") + "'");
             else
-                return optionsDic[tableid].Select("columnid=" + columnid + " and optionid=" + TextOrValue.Trim())[0]["optiontext"].ToString().Trim();
+                found = optionsDic[tableid].Select("columnid=" + columnid + " and optionid=" + TextOrValue.Trim());
+            if (found.Length == 0)
+                return null;
+            return found[0][selectType == BindComBoBox.SelectType.Text ? "optionid" : "optiontext"].ToString().Trim();
         }
 
 

@@ -78,7 +78,7 @@ namespace Allerex.Tests.SystemSettings
             string id = OptionsList.GetValueOrText(0, (int)E_commom.state, BindComBoBox.SelectType.Text, "已完成");
             Assert.Equal("8", id);
             Assert.Equal("审核通过", OptionsList.GetValueOrText(0, (int)E_commom.checkstate, BindComBoBox.SelectType.Value, "2"));
-            Assert.Throws<IndexOutOfRangeException>(() => OptionsList.GetValueOrText(0, (int)E_commom.state, BindComBoBox.SelectType.Text, "不在列表"));
+            Assert.Null(OptionsList.GetValueOrText(0, (int)E_commom.state, BindComBoBox.SelectType.Text, "不在列表"));
 
             // A new option goes to the database and the cache; a rename and a delete reach the cache.
             var bll = new B.sys_options();
