@@ -94,7 +94,8 @@ namespace Allerex.SMS.Win.commonclass
                     _smtp.Credentials = new NetworkCredential(model.username, model.pwd);
 
                     //创建邮件信息类
-                    System.Net.Mail.MailMessage _MailMessage = new System.Net.Mail.MailMessage(model.Email, email, subject, data);
+                    using (System.Net.Mail.MailMessage _MailMessage = new System.Net.Mail.MailMessage(model.Email, email, subject, data))
+                    {
 
                     //增加附件
                     foreach (var fileName in fileNames)
@@ -125,12 +126,12 @@ namespace Allerex.SMS.Win.commonclass
                     _smtp.Send(_MailMessage);     //使用发送SMTP协议的SmtpClient将电子邮件发送到SMTP邮件服务器进行传递。
                     errorInfo = string.Empty;
                     return true;
+                    }
                 }
             }
             catch (Exception em)
             {
-                // Attachments opened above are not disposed, so their files can stay locked after
-                // a failure.
+                // Attachments opened above are disposed with the message when the send fails.
                 errorInfo = em.Message.ToString();
 
                 return false;
