@@ -80,6 +80,12 @@ namespace Allerex.Tests.Program
                         .Select(n => Box(form, n)));
                 Assert.Equal("曲线名称:", Box(form, "label1"));
                 Assert.False(form.IsDisposed);
+
+                Model.o_curves first = sent;
+                Fill(form, title + "续", "", 2, 2, 2, 2, 2);
+                Click(form, "保存并继续添加");
+                Assert.NotSame(first, sent);
+                Assert.Equal(title, first.title);
             }
         }
 
@@ -101,7 +107,7 @@ namespace Allerex.Tests.Program
         }
 
         [Fact]
-        public void Empty_title_is_refused_and_nothing_is_saved()
+        public void Empty_title_or_count_is_refused_and_nothing_is_saved()
         {
             int before = new BLL.o_curves().GetAllList().Tables[0].Rows.Count;
             using (var form = Open(1, null))
@@ -110,6 +116,12 @@ namespace Allerex.Tests.Program
                 Click(form, "保存关闭");
 
                 Assert.Equal("曲线名称不能为空", Message(form));
+                Assert.False(form.IsDisposed);
+
+                Fill(form, "曲线", "备注", 1, 2, 3, 4, 5);
+                form.Controls["txteveryCon"].Text = "";
+                Click(form, "保存关闭");
+                Assert.Equal("请输入有效的数字", Message(form));
                 Assert.False(form.IsDisposed);
             }
             Assert.Equal(before, new BLL.o_curves().GetAllList().Tables[0].Rows.Count);

@@ -96,13 +96,21 @@ namespace Allerex.SMS.Win.o {
                 return;
             }
 
+            int secondCon, thirdCon, fourthCon, fifthCon, everyCon;
+            if (!int.TryParse(txtsecondCon.Text, out secondCon) || !int.TryParse(txtthirdCon.Text, out thirdCon)
+                || !int.TryParse(txtfourthCon.Text, out fourthCon) || !int.TryParse(txtfifthCon.Text, out fifthCon)
+                || !int.TryParse(txteveryCon.Text, out everyCon)) {
+                lbltimer1.show(3, System.Drawing.Color.Red, "请输入有效的数字");
+                return;
+            }
+
             if (_model == null) _model = new o_curves();
             _model.title = txttitle.Text;
-            _model.secondCon = Convert.ToInt32(txtsecondCon.Text);
-            _model.thirdCon = Convert.ToInt32(txtthirdCon.Text);
-            _model.fourthCon = Convert.ToInt32(txtfourthCon.Text);
-            _model.fifthCon = Convert.ToInt32(txtfifthCon.Text);
-            _model.everyCon = Convert.ToInt32(txteveryCon.Text);
+            _model.secondCon = secondCon;
+            _model.thirdCon = thirdCon;
+            _model.fourthCon = fourthCon;
+            _model.fifthCon = fifthCon;
+            _model.everyCon = everyCon;
             _model.remark = txtremark.Text;
 
             _model.userid = this.BaseUserid;
@@ -121,6 +129,7 @@ namespace Allerex.SMS.Win.o {
                 }
                 //赋值
                 if (CallMessage != null) CallMessage(_flag, _model);
+                if (_flag == 1 && !ss.Equals("btnok")) _model = null;
             }
             else
                 lbltimer1.show(3, System.Drawing.Color.Red, "操作失败");
