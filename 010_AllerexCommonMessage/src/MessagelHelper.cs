@@ -86,6 +86,7 @@ namespace Allerex.Common.Message
                         start = true;
 
                         workthread = new Thread(ReceiveData);
+                        workthread.IsBackground = true;
                         workthread.Start();
                     }
                 }
@@ -168,6 +169,7 @@ namespace Allerex.Common.Message
             {
                 UdpClient udp = new UdpClient();
                 udp.Connect(svriep);
+                udp.Client.ReceiveTimeout = 1000;
                 byte[] sendbytes = encoding.GetBytes("find " + UserID);//向消息服查询接收者地址
                 udp.Send(sendbytes, sendbytes.Length);
                 byte[] recbytes = udp.Receive(ref svriep);
