@@ -1,5 +1,5 @@
 -- Users, departments, roles and rights, the system settings procedures, SMS accounts, products, the users' own
--- customer sorts, the home page and the supervisor reports (issue 9), in MariaDB's dialect.
+-- customer sorts, the home page and the supervisor reports, in MariaDB's dialect.
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
 -- Procedures that name other modules' tables (c_custbase, c_intercust, c_order, u_notice, ...) resolve them when run.
 

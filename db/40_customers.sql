@@ -1,5 +1,5 @@
 -- Customers, their details and contacts, contact records, profiles, managers' advice, chances, pains, products sold,
--- competitors, common phrases, call records and the call-centre details (issue 10), in MariaDB's dialect.
+-- competitors, common phrases, call records and the call-centre details, in MariaDB's dialect.
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
 -- Procedures that name other modules' tables (c_intercust, c_order, c_quotation, c_service, c_care, c_caretask,
 -- f_customer, f_project, u_document, o_sellwords, sys_province, sys_city) resolve them when run.

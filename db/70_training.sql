@@ -1,4 +1,4 @@
--- Training and exams (issue 13): appeals, training plans and their courses, chapters, learning and practice
+-- Training and exams: appeals, training plans and their courses, chapters, learning and practice
 -- records, papers, the question bank, exam items, and a user's exams and answers, in MariaDB's dialect.
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
 -- vw_course reads sys_options (db/20_system.sql) for its option texts.

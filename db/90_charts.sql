@@ -1,4 +1,4 @@
--- The statistics charts (issue 15): every UP_Chart_* procedure of the DAL's Chart classes. Each returns the rows
+-- The statistics charts: every UP_Chart_* procedure of the DAL's Chart classes. Each returns the rows
 -- (optionText, custnum) that 006 LoadChart draws: a label, and a count or a sum of money.
 -- strWhere is a where-clause without the keyword (empty for all rows), written in the columns of the counted table,
 -- bare or qualified with that table's name, e.g. "setdate >= '2026/1/1' and userid in (1,2)". It runs through

@@ -8,7 +8,7 @@ using static Allerex.Tests.Office.PlansAndOfficeTests;
 namespace Allerex.Tests.Office
 {
     /// <summary>
-    /// Customer care: memos, care tasks with their people, details (the sending log), mails and notes (issue 14).
+    /// Customer care: memos, care tasks with their people, details (the sending log), mails and notes.
     /// </summary>
     public class CareTests
     {

@@ -10,7 +10,7 @@ using static Allerex.Tests.Office.PlansAndOfficeTests;
 namespace Allerex.Tests.Office
 {
     /// <summary>
-    /// Attachments, mail accounts and their send log, short messages and notices through the BLL (issue 14).
+    /// Attachments, mail accounts and their send log, short messages and notices through the BLL.
     /// </summary>
     public class MailAndNoticeTests
     {

@@ -10,7 +10,7 @@ namespace Allerex.Tests.Office
 {
     /// <summary>
     /// Goals and schedule items, the blacklist, task configuration, encouragements, mail bodies, notes, reminders,
-    /// resources, sales scripts and fax/SMS tasks through the BLL (issue 14).
+    /// resources, sales scripts and fax/SMS tasks through the BLL.
     /// </summary>
     public class PlansAndOfficeTests
     {

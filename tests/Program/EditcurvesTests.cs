@@ -13,7 +13,7 @@ using Win = Allerex.SMS.Win;
 namespace Allerex.Tests.Program
 {
     /// <summary>
-    /// The program's start (sign-in) and the curve dialog as the start opens it (issue 6).
+    /// The program's start (sign-in) and the curve dialog as the start opens it.
     /// </summary>
     public class EditcurvesTests
     {

@@ -11,7 +11,7 @@ namespace Allerex.Tests.Users
 {
     /// <summary>
     /// System settings, SMS accounts, products, own customer sorts, the supervisor reports, export and paging, and the
-    /// home page data (issue 9).
+    /// home page data.
     /// </summary>
     public class SettingsTests
     {

@@ -9,7 +9,7 @@ using Model = Allerex.SMS.Model;
 namespace Allerex.Tests.Users
 {
     /// <summary>
-    /// Users, departments, roles and rights through the BLL (issue 9). Rows of other modules' tables that a job
+    /// Users, departments, roles and rights through the BLL. Rows of other modules' tables that a job
     /// reads (customers, orders, notices, ...) are written with those tables' own columns.
     /// </summary>
     public class UsersTests
