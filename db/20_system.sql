@@ -1,8 +1,8 @@
 -- System settings: drop-down options (sys_options), custom fields (sys_field_N), product and note sorts (sys_sort),
--- business lines (sys_biz), provinces, cities and areas. Read at start-up into the 005 caches.
+-- business lines (sys_biz), provinces, cities and areas. Read at start-up into the Allerex.SMS.SysOperation caches.
 -- Procedure parameters carry the DAL's names without @; inside a body every column is qualified.
 
--- Options of a (tableid, columnid): tableid is 005 OptionTable, columnid the E_* value (the sys_field id of the column).
+-- Options of a (tableid, columnid): tableid is SysOperation's OptionTable, columnid the E_* value (the sys_field id of the column).
 -- iswrite 0 marks the fixed options the code reads by id; they cannot be deleted.
 CREATE TABLE sys_options (
   optionID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -16,7 +16,7 @@ CREATE TABLE sys_options (
   iswrite BOOLEAN NOT NULL DEFAULT 1
 );
 
--- Field settings of the views (tableid is 005 FiledTable); columnType 0 text, 1 dictionary; valueType the SQL type id.
+-- Field settings of the views (tableid is SysOperation's FiledTable); columnType 0 text, 1 dictionary; valueType the SQL type id.
 CREATE TABLE sys_field_N (
   fieldID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   tablename VARCHAR(50) NULL,
@@ -80,7 +80,7 @@ INSERT INTO sys_options (optionID, tablename, tableid, columnname, columnid, opt
  (19, 'commom', 0, 'business', 548, '咨询', 1, 0), (20, 'commom', 0, 'business', 548, '投诉', 2, 0),
  (21, 'commom', 0, 'business', 548, '建议', 3, 0);
 
--- The options of each table column (005 E_* enums); ids follow on, orderbyid is set below.
+-- The options of each table column (SysOperation's E_* enums); ids follow on, orderbyid is set below.
 INSERT INTO sys_options (tablename, tableid, columnname, columnid, optionText) VALUES
  ('f_project', 4, 'sortid', 50, '软件项目'), ('f_project', 4, 'sortid', 50, '硬件项目'), ('f_project', 4, 'sortid', 50, '服务项目'),
  ('a_advice', 7, 'styleid', 147, '文字'), ('a_advice', 7, 'styleid', 147, '图片'),
@@ -165,7 +165,7 @@ INSERT INTO sys_field_N (fieldID, tablename, tableid, columnName, columnType, co
  (646, 'vw_service', 33, 'urgentlevel', 1, '紧急程度', 56, 3), (647, 'vw_service', 33, 'source', 1, '服务来源', 56, 4),
  (656, 'vw_service', 33, 'result', 1, '处理结果', 56, 5), (657, 'vw_service', 33, 'statisfied', 1, '满意度', 56, 6);
 
--- The custom fields field1..fieldN of each view (fixed ids of 005 enumclass.cs), text, not enabled until named.
+-- The custom fields field1..fieldN of each view (fixed ids of Allerex.SMS.SysOperation's enumclass.cs), text, not enabled until named.
 INSERT INTO sys_field_N (fieldID, tablename, tableid, columnName, columnType, columnText, valueType, isfield, orderbyid)
 WITH RECURSIVE n AS (SELECT 1 AS i UNION ALL SELECT n.i + 1 FROM n WHERE n.i < 20),
 t AS (SELECT 'vw_advice' AS v, 7 AS id, 156 AS base, 10 AS cnt UNION ALL SELECT 'vw_customer', 25, 423, 20

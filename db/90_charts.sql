@@ -1,5 +1,5 @@
 -- The statistics charts: every UP_Chart_* procedure of the DAL's Chart classes. Each returns the rows
--- (optionText, custnum) that 006 LoadChart draws: a label, and a count or a sum of money.
+-- (optionText, custnum) that LoadChart (Allerex.SMS.Win) draws: a label, and a count or a sum of money.
 -- strWhere is a where-clause without the keyword (empty for all rows), written in the columns of the counted table,
 -- bare or qualified with that table's name, e.g. "setdate >= '2026/1/1' and userid in (1,2)". It runs through
 -- PREPARE/EXECUTE on that table alone (with its details joined where noted), before the rows are grouped:

@@ -8,9 +8,9 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 cd "$root"
 export DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
-dotnet build 006_Allerex/Allerex.SMS.Win.csproj -nologo -v q
+dotnet build Allerex.SMS.Win/Allerex.SMS.Win.csproj -nologo -v q
 scripts/db.sh start
 trap 'scripts/db.sh stop' EXIT
-run=(mono 006_Allerex/bin/Debug/net48/Allerex.SMS.Win.exe "$1" "$2")
+run=(mono Allerex.SMS.Win/bin/Debug/net48/Allerex.SMS.Win.exe "$1" "$2")
 [ -n "${DISPLAY:-}" ] || run=(xvfb-run -a "${run[@]}")
 LANG=zh_CN.UTF-8 MONO_IOMAP=all "${run[@]}"

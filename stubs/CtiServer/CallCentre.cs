@@ -1,4 +1,4 @@
-// Stands in for the call-centre (CTI) server behind SelsaNia.Protocol_Communications (009). It logs in to the
+// Stands in for the call-centre (CTI) server behind SelsaNia.Protocol_Communications. It logs in to the
 // message server as the client "CTI", receives the seat commands "C|code|ch|..." that every seat sends to all
 // clients, and answers each, to the socket it came from (the seat's registered one), with the reply and events
 // that Protocol_Communications parses, computed from the command's fields and the calls it keeps on its lines.

@@ -1,4 +1,4 @@
-// Stands in for the UDP message server that Allerex.Common.Message.MessagelHelper (010) logs in to:
+// Stands in for the UDP message server that Allerex.Common.Message.MessagelHelper logs in to:
 // "login <user>" is answered "ok" from the listening port, "find <user>|*" with "<count>|ip:port|...",
 // and "logout <user>" forgets the user. Message content never passes through it.
 using System;

@@ -1,4 +1,4 @@
-// Stands in for the message server and the call-centre (CTI) server of the seat control (009/010), in one
+// Stands in for the message server and the call-centre (CTI) server of the seat control (SelsaNia, Allerex.Common.Message), in one
 // process: CtiServer <port> [outer lines]. The message server listens on 127.0.0.1:<port>; lines typed on
 // the console are CallCentre.Command lines.
 using System;

@@ -7,7 +7,7 @@ using ZedGraph;
 namespace Allerex.Tests.Charts
 {
     /// <summary>
-    /// 006 LoadChart drawing a chart table (optionText, custnum as the procedures return them) on a ZedGraphControl.
+    /// LoadChart (Allerex.SMS.Win) drawing a chart table (optionText, custnum as the procedures return them) on a ZedGraphControl.
     /// </summary>
     public class LoadChartTests
     {

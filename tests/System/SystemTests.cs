@@ -13,7 +13,7 @@ using M = Allerex.SMS.Model;
 namespace Allerex.Tests.SystemSettings
 {
     /// <summary>
-    /// System settings through the BLL, and the start-up caches of part 005 filled as the program's start fills them.
+    /// System settings through the BLL, and the start-up caches of Allerex.SMS.SysOperation filled as the program's start fills them.
     /// </summary>
     public class SystemTests
     {
