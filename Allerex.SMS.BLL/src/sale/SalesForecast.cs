@@ -137,8 +137,8 @@ namespace Allerex.SMS.BLL.sale
                 // 100 / 30 = 3.33, so 3 + 1 = 4. A rate of 0.25 gives exactly 4.
                 if (100 % (signedRate * 100) > 0)
                 {
-                    // The quotient is truncated, so a rate of 0.4 gives 100
-                    // / 40 = 2.5, which becomes 2, plus 1 = 3.
+                    // The quotient is truncated, so a rate of 0.4 gives 100 / 40 = 2.5, which
+                    // becomes 2, plus 1 = 3.
                     needcustCount += Convert.ToInt32(Math.Truncate(100 / (signedRate * 100))) + 1;
                 }
                 else

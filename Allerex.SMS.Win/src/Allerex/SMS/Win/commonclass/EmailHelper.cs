@@ -97,35 +97,35 @@ namespace Allerex.SMS.Win.commonclass
                     using (System.Net.Mail.MailMessage _MailMessage = new System.Net.Mail.MailMessage(model.Email, email, subject, data))
                     {
 
-                    //增加附件
-                    foreach (var fileName in fileNames)
-                    {
-                        if (File.Exists(fileName))
+                        //增加附件
+                        foreach (var fileName in fileNames)
                         {
-                            _MailMessage.Attachments.Add(new System.Net.Mail.Attachment(fileName));
+                            if (File.Exists(fileName))
+                            {
+                                _MailMessage.Attachments.Add(new System.Net.Mail.Attachment(fileName));
+                            }
                         }
-                    }
 
-                    //邮件编码方式
-                    _MailMessage.BodyEncoding = System.Text.Encoding.UTF8;//指定UTF-8发送邮件
-                    //邮件回复地址
-                    if (!string.IsNullOrEmpty(Email))
-                        _MailMessage.ReplyTo = new System.Net.Mail.MailAddress(Email);//邮件回复地址
-                    //超时时间
-                    if (TimeOut != 0)
-                        _smtp.Timeout = TimeOut;
+                        //邮件编码方式
+                        _MailMessage.BodyEncoding = System.Text.Encoding.UTF8;//指定UTF-8发送邮件
+                        //邮件回复地址
+                        if (!string.IsNullOrEmpty(Email))
+                            _MailMessage.ReplyTo = new System.Net.Mail.MailAddress(Email);//邮件回复地址
+                        //超时时间
+                        if (TimeOut != 0)
+                            _smtp.Timeout = TimeOut;
 
-                    //邮件内容格式
-                    _MailMessage.IsBodyHtml = true;     //邮件内容为HTML格式  
-
-
-                    //发送邮件优先顺序
-                    _MailMessage.Priority = System.Net.Mail.MailPriority.Normal;   //邮件发送优先级   
+                        //邮件内容格式
+                        _MailMessage.IsBodyHtml = true;     //邮件内容为HTML格式  
 
 
-                    _smtp.Send(_MailMessage);     //使用发送SMTP协议的SmtpClient将电子邮件发送到SMTP邮件服务器进行传递。
-                    errorInfo = string.Empty;
-                    return true;
+                        //发送邮件优先顺序
+                        _MailMessage.Priority = System.Net.Mail.MailPriority.Normal;   //邮件发送优先级   
+
+
+                        _smtp.Send(_MailMessage);     //使用发送SMTP协议的SmtpClient将电子邮件发送到SMTP邮件服务器进行传递。
+                        errorInfo = string.Empty;
+                        return true;
                     }
                 }
             }
