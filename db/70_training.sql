@@ -260,16 +260,14 @@ BEGIN
   UPDATE a_traindetail d SET d.orderid = orderid WHERE d.tranid = tranid AND d.courseid = courseid;
 END $$
 
--- The callers give no key (DAL/a_traindetail.cs:54-60): the whole table.
-CREATE PROCEDURE UP_a_traindetail_Delete()
+CREATE PROCEDURE UP_a_traindetail_Delete(tranid INT, courseid INT)
 BEGIN
-  DELETE FROM a_traindetail;
+  DELETE FROM a_traindetail WHERE a_traindetail.tranid = tranid AND a_traindetail.courseid = courseid;
 END $$
 
--- The callers give no key (DAL/a_traindetail.cs:66-71): the first row.
-CREATE PROCEDURE UP_a_traindetail_GetModel()
+CREATE PROCEDURE UP_a_traindetail_GetModel(tranid INT, courseid INT)
 BEGIN
-  SELECT d.tranid, d.courseid, d.orderid FROM a_traindetail d ORDER BY d.tranid, d.orderid, d.courseid LIMIT 1;
+  SELECT d.tranid, d.courseid, d.orderid FROM a_traindetail d WHERE d.tranid = tranid AND d.courseid = courseid;
 END $$
 
 -- A new course; with tranid > 0 it is also added to that training plan at orderid.

@@ -30,17 +30,17 @@ namespace Allerex.SMS.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int tranid,int courseid)
 		{
-			dal.Delete();
+			dal.Delete(tranid,courseid);
 		}
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public Allerex.SMS.Model.a_traindetail GetModel()
+		public Allerex.SMS.Model.a_traindetail GetModel(int tranid,int courseid)
 		{
 			
-			return dal.GetModel();
+			return dal.GetModel(tranid,courseid);
 		}
 
 		/// <summary>

@@ -51,10 +51,13 @@ namespace Allerex.SMS.DAL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete()
+		public void Delete(int tranid,int courseid)
 		{
 		    SqlParameter[] parameters = {
-					};
+					new SqlParameter("@tranid", SqlDbType.Int,4),
+					new SqlParameter("@courseid", SqlDbType.Int,4)};
+			parameters[0].Value = tranid;
+			parameters[1].Value = courseid;
 
             int result;
             SQLHelper.RunProcedure("UP_a_traindetail_Delete", parameters, out result);
@@ -63,10 +66,13 @@ namespace Allerex.SMS.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public Allerex.SMS.Model.a_traindetail GetModel()
+		public Allerex.SMS.Model.a_traindetail GetModel(int tranid,int courseid)
 		{
 		    SqlParameter[] parameters = {
-					};
+					new SqlParameter("@tranid", SqlDbType.Int,4),
+					new SqlParameter("@courseid", SqlDbType.Int,4)};
+			parameters[0].Value = tranid;
+			parameters[1].Value = courseid;
 		    Allerex.SMS.Model.a_traindetail model=new Allerex.SMS.Model.a_traindetail();
 			DataSet ds=SQLHelper.RunProcedure("UP_a_traindetail_GetModel", parameters, "ds");
             if (ds.Tables[0].Rows.Count > 0)

@@ -93,18 +93,17 @@ namespace Allerex.Tests.Training
         }
 
         [Fact]
-        public void Train_detail_Delete_and_GetModel_take_no_key()
+        public void Train_detail_is_read_and_deleted_by_its_plan_and_course()
         {
             var details = new B.a_traindetail();
-            details.Delete();
-            Assert.Null(details.GetModel());
             details.Add(new M.a_traindetail { tranid = 7101, courseid = 7102, orderid = 3 });
-            var model = details.GetModel();
-            Assert.Equal(7101, model.tranid);
-            Assert.Equal(7102, model.courseid);
-            Assert.Equal(3, model.orderid);
-            details.Delete();
-            Assert.Equal(0, details.GetList("").Tables[0].Rows.Count);
+            details.Add(new M.a_traindetail { tranid = 7101, courseid = 7103, orderid = 4 });
+            var model = details.GetModel(7101, 7103);
+            Assert.Equal(new[] { 7101, 7103, 4 }, new[] { model.tranid, model.courseid, model.orderid });
+            Assert.Null(details.GetModel(7101, 7104));
+            details.Delete(7101, 7102);
+            Assert.Null(details.GetModel(7101, 7102));
+            Assert.Equal(4, details.GetModel(7101, 7103).orderid);
         }
 
         [Fact]
