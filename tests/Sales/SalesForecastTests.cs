@@ -63,6 +63,17 @@ namespace Allerex.Tests.Sales
         }
 
         [Fact]
+        public void Weeks_are_counted_on_across_New_Year()
+        {
+            int user = NewId();
+            Sells(user, 1, 540m);
+            DateTime sunday = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek);
+            // Begun 53 weeks before this week's Sunday, so in an earlier year; ending 10 weeks after this week.
+            var figures = forecast.GetEasySaleForecast(sunday.AddDays(-7 * 53), sunday.AddDays(7 * 10 + 3), 1000m, user, SalesForecast.AcountType.Week);
+            Assert.Equal(new[] { "54周", Money(10) + "/周", Money(100) }, new[] { figures["avgtime"], figures["avgsalemoney"], figures["forecastsum"] });
+        }
+
+        [Fact]
         public void Simple_flow_forecast_of_a_team_has_a_row_per_user_and_a_total_over_the_departments()
         {
             int[] users = Team();

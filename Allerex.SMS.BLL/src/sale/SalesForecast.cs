@@ -87,16 +87,15 @@ namespace Allerex.SMS.BLL.sale
                     break;
                 case AcountType.Week:
                     //求周数。
-                    GregorianCalendar gilStartCalendar = new GregorianCalendar(GregorianCalendarTypes.Localized);
+                    // Weeks start on Sunday and are counted from Sunday 7 January of year 1, so they run on
+                    // across New Year.
+                    DateTime firstSunday = new DateTime(1, 1, 7);
                     //开始周数
-                    int startWeek = gilStartCalendar.GetWeekOfYear(begintime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int startWeek = begintime.Subtract(firstSunday).Days / 7;
                     //结束周数
-                    int endWeek = gilStartCalendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int endWeek = DateTime.Now.Subtract(firstSunday).Days / 7;
 
-                    // Week numbers start on Sunday, and week 1 is the week containing 1 January.
-                    // They restart every year, so the week differences below assume the dates fall
-                    // in the same year.
-                    int endweek = gilStartCalendar.GetWeekOfYear(endtime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int endweek = endtime.Subtract(firstSunday).Days / 7;
 
                     // Counts both the start week and the current week, so a begin in week 10 and
                     // now in week 12 gives 3.
@@ -221,13 +220,15 @@ namespace Allerex.SMS.BLL.sale
                         break;
                     case AcountType.Week:
                         //求周数。
-                        GregorianCalendar gilStartCalendar = new GregorianCalendar(GregorianCalendarTypes.Localized);
+                        // Weeks start on Sunday and are counted from Sunday 7 January of year 1, so they run on
+                        // across New Year.
+                        DateTime firstSunday = new DateTime(1, 1, 7);
                         //开始周数
-                        int startWeek = gilStartCalendar.GetWeekOfYear(begintime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                        int startWeek = begintime.Subtract(firstSunday).Days / 7;
                         //结束周数
-                        int endWeek = gilStartCalendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                        int endWeek = DateTime.Now.Subtract(firstSunday).Days / 7;
 
-                        int endweek = gilStartCalendar.GetWeekOfYear(endtime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                        int endweek = endtime.Subtract(firstSunday).Days / 7;
 
                         month = endWeek - startWeek + 1;
                         if (month == 0)
@@ -328,13 +329,15 @@ namespace Allerex.SMS.BLL.sale
                     break;
                 case AcountType.Week:
                     //求周数。
-                    GregorianCalendar gilStartCalendar = new GregorianCalendar(GregorianCalendarTypes.Localized);
+                    // Weeks start on Sunday and are counted from Sunday 7 January of year 1, so they run on
+                    // across New Year.
+                    DateTime firstSunday = new DateTime(1, 1, 7);
                     //开始周数
-                    int startWeek = gilStartCalendar.GetWeekOfYear(begintime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int startWeek = begintime.Subtract(firstSunday).Days / 7;
                     //结束周数
-                    int endWeek = gilStartCalendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int endWeek = DateTime.Now.Subtract(firstSunday).Days / 7;
 
-                    int endweek = gilStartCalendar.GetWeekOfYear(endtime, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
+                    int endweek = endtime.Subtract(firstSunday).Days / 7;
 
 
                     month = endWeek - startWeek + 1;
